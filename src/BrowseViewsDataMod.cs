@@ -152,8 +152,9 @@ namespace lorvimex
 				sqlParm3.NpgsqlDbType = NpgsqlDbType.Text;
 				sqlParm3.ParameterName = "text";
 				sqlParm3.Direction = ParameterDirection.Input;
-				// An empty string leaves Value unset, so the procedure receives no text value; a
+				// An empty string is sent as NULL, so the procedure receives no text value; a
 				// null text throws here and is reported as a generic error with false returned.
+				sqlParm3.Value = DBNull.Value;
 				if (text.Length > 0)
 				{
 					sqlParm3.Value = text;
@@ -223,7 +224,7 @@ namespace lorvimex
 					success = (execRes == 1);
 				}
 			}
-			catch(NpgsqlException expSql)
+			catch(PostgresException expSql)
 			{
 				// SQLSTATE 23503 is a PostgreSQL foreign key violation, raised when the favourite
 				// still has dependent rows.

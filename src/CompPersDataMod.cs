@@ -303,9 +303,10 @@ namespace lorvimex
 				myPar04.NpgsqlDbType = NpgsqlDbType.Varchar;
 				myPar04.ParameterName = "name";
 				myPar04.Direction = ParameterDirection.Input;
-				// Empty strings are never assigned, so the parameter keeps its unset value rather
+				// Empty strings are never assigned, so the parameter is sent as NULL rather
 				// than an empty text. Every string field must be non-null: a null one throws on
 				// Length, ends in the generic catch, and the call returns false.
+				myPar04.Value = DBNull.Value;
 				if (obj.m_name.Length > 0) myPar04.Value = obj.m_name;
 				myCmd.Parameters.Add(myPar04);
 
@@ -313,6 +314,7 @@ namespace lorvimex
 				myPar05.NpgsqlDbType = NpgsqlDbType.Varchar;
 				myPar05.ParameterName = "email";
 				myPar05.Direction = ParameterDirection.Input;
+				myPar05.Value = DBNull.Value;
 				if (obj.m_email.Length > 0) myPar05.Value = obj.m_email;
 				myCmd.Parameters.Add(myPar05);
 
@@ -320,6 +322,7 @@ namespace lorvimex
 				myPar06.NpgsqlDbType = NpgsqlDbType.Varchar;
 				myPar06.ParameterName = "url";
 				myPar06.Direction = ParameterDirection.Input;
+				myPar06.Value = DBNull.Value;
 				if (obj.m_url.Length > 0) myPar06.Value = obj.m_url;
 				myCmd.Parameters.Add(myPar06);
 
@@ -327,6 +330,7 @@ namespace lorvimex
 				myPar07.NpgsqlDbType = NpgsqlDbType.Varchar;
 				myPar07.ParameterName = "phone_no";
 				myPar07.Direction = ParameterDirection.Input;
+				myPar07.Value = DBNull.Value;
 				if (obj.m_phoneNo.Length > 0) myPar07.Value = obj.m_phoneNo;
 				myCmd.Parameters.Add(myPar07);
 
@@ -334,6 +338,7 @@ namespace lorvimex
 				myPar08.NpgsqlDbType = NpgsqlDbType.Varchar;
 				myPar08.ParameterName = "fax_no";
 				myPar08.Direction = ParameterDirection.Input;
+				myPar08.Value = DBNull.Value;
 				if (obj.m_faxNo.Length > 0) myPar08.Value = obj.m_faxNo;
 				myCmd.Parameters.Add(myPar08);
 
@@ -364,6 +369,7 @@ namespace lorvimex
 				myPar12.NpgsqlDbType = NpgsqlDbType.Varchar;
 				myPar12.ParameterName = "addr";
 				myPar12.Direction = ParameterDirection.Input;
+				myPar12.Value = DBNull.Value;
 				if (obj.m_addr.Length > 0) myPar12.Value = obj.m_addr;
 				myCmd.Parameters.Add(myPar12);
 
@@ -371,7 +377,8 @@ namespace lorvimex
 				myPar13.NpgsqlDbType = NpgsqlDbType.Integer;
 				myPar13.ParameterName = "industry_std_id";
 				myPar13.Direction = ParameterDirection.Input;
-				// 0 marks "no industry standard" and leaves the parameter unset.
+				// 0 marks "no industry standard" and is sent as NULL.
+				myPar13.Value = DBNull.Value;
 				if (obj.m_industryStdId != 0) myPar13.Value = obj.m_industryStdId;
 				myCmd.Parameters.Add(myPar13);
 
@@ -379,6 +386,7 @@ namespace lorvimex
 				myPar14.NpgsqlDbType = NpgsqlDbType.Integer;
 				myPar14.ParameterName = "industry_id";
 				myPar14.Direction = ParameterDirection.Input;
+				myPar14.Value = DBNull.Value;
 				if (obj.m_industryId != 0) myPar14.Value = obj.m_industryId;
 				myCmd.Parameters.Add(myPar14);
 
@@ -386,6 +394,7 @@ namespace lorvimex
 				myPar15.NpgsqlDbType = NpgsqlDbType.Text;
 				myPar15.ParameterName = "text";
 				myPar15.Direction = ParameterDirection.Input;
+				myPar15.Value = DBNull.Value;
 				if (obj.m_text.Length > 0) myPar15.Value = obj.m_text;
 				myCmd.Parameters.Add(myPar15);
 
@@ -393,6 +402,7 @@ namespace lorvimex
 				myPar16.NpgsqlDbType = NpgsqlDbType.Varchar;
 				myPar16.ParameterName = "keywords";
 				myPar16.Direction = ParameterDirection.Input;
+				myPar16.Value = DBNull.Value;
 				if (obj.m_keywords.Length > 0) myPar16.Value = obj.m_keywords;
 				myCmd.Parameters.Add(myPar16);
 
@@ -400,7 +410,8 @@ namespace lorvimex
 				myPar17.NpgsqlDbType = NpgsqlDbType.Bytea;
 				myPar17.ParameterName = "image";
 				myPar17.Direction = ParameterDirection.Input;
-				// A null image leaves the parameter unset, so no bytes are sent.
+				// A null image is sent as NULL, so no bytes are sent.
+				myPar17.Value = DBNull.Value;
 				if (obj.m_image != null) myPar17.Value = obj.m_image;
 				myCmd.Parameters.Add(myPar17);
 
@@ -612,8 +623,8 @@ namespace lorvimex
 					obj.m_userId = Convert.ToInt32(myCmd.Parameters["creator_id"].Value);
 					// Seconds are kept but fractions of a second are dropped; the string below
 					// then drops the seconds too, so a time of 14:05:59 is shown as "14:05".
-					NpgsqlTimeStamp dt = (NpgsqlTimeStamp)myCmd.Parameters["created"].Value;
-					DateTime created = new DateTime(dt.Year, dt.Month, dt.Day, dt.Hours, dt.Minutes, dt.Seconds);
+					DateTime dt = (DateTime)myCmd.Parameters["created"].Value;
+					DateTime created = new DateTime(dt.Year, dt.Month, dt.Day, dt.Hour, dt.Minute, dt.Second);
 					// Day comes before month, two digits each, with a 24-hour clock.
 					obj.m_created = created.ToString("dd/MM/yyyy HH:mm");
 					// A NULL column arrives as DBNull, whose ToString gives an empty string, so
@@ -713,8 +724,9 @@ namespace lorvimex
 				myPar04.NpgsqlDbType = NpgsqlDbType.Varchar;
 				myPar04.ParameterName = "name";
 				myPar04.Direction = ParameterDirection.Input;
-				// Empty strings stay unset and null strings end in the generic catch, as in
+				// Empty strings go as NULL and null strings end in the generic catch, as in
 				// create.
+				myPar04.Value = DBNull.Value;
 				if (obj.m_name.Length > 0) myPar04.Value = obj.m_name;
 				myCmd.Parameters.Add(myPar04);
 
@@ -722,6 +734,7 @@ namespace lorvimex
 				myPar05.NpgsqlDbType = NpgsqlDbType.Varchar;
 				myPar05.ParameterName = "email";
 				myPar05.Direction = ParameterDirection.Input;
+				myPar05.Value = DBNull.Value;
 				if (obj.m_email.Length > 0) myPar05.Value = obj.m_email;
 				myCmd.Parameters.Add(myPar05);
 
@@ -729,6 +742,7 @@ namespace lorvimex
 				myPar06.NpgsqlDbType = NpgsqlDbType.Varchar;
 				myPar06.ParameterName = "url";
 				myPar06.Direction = ParameterDirection.Input;
+				myPar06.Value = DBNull.Value;
 				if (obj.m_url.Length > 0) myPar06.Value = obj.m_url;
 				myCmd.Parameters.Add(myPar06);
 
@@ -736,6 +750,7 @@ namespace lorvimex
 				myPar07.NpgsqlDbType = NpgsqlDbType.Varchar;
 				myPar07.ParameterName = "phone_no";
 				myPar07.Direction = ParameterDirection.Input;
+				myPar07.Value = DBNull.Value;
 				if (obj.m_phoneNo.Length > 0) myPar07.Value = obj.m_phoneNo;
 				myCmd.Parameters.Add(myPar07);
 
@@ -743,6 +758,7 @@ namespace lorvimex
 				myPar08.NpgsqlDbType = NpgsqlDbType.Varchar;
 				myPar08.ParameterName = "fax_no";
 				myPar08.Direction = ParameterDirection.Input;
+				myPar08.Value = DBNull.Value;
 				if (obj.m_faxNo.Length > 0) myPar08.Value = obj.m_faxNo;
 				myCmd.Parameters.Add(myPar08);
 
@@ -771,6 +787,7 @@ namespace lorvimex
 				myPar12.NpgsqlDbType = NpgsqlDbType.Varchar;
 				myPar12.ParameterName = "addr";
 				myPar12.Direction = ParameterDirection.Input;
+				myPar12.Value = DBNull.Value;
 				if (obj.m_addr.Length > 0) myPar12.Value = obj.m_addr;
 				myCmd.Parameters.Add(myPar12);
 
@@ -778,8 +795,9 @@ namespace lorvimex
 				myPar13.NpgsqlDbType = NpgsqlDbType.Integer;
 				myPar13.ParameterName = "industry_std_id";
 				myPar13.Direction = ParameterDirection.Input;
-				// 0 again means "no industry standard" and leaves the parameter unset; country,
+				// 0 again means "no industry standard" and is sent as NULL; country,
 				// region and town above are always sent.
+				myPar13.Value = DBNull.Value;
 				if (obj.m_industryStdId != 0) myPar13.Value = obj.m_industryStdId;
 				myCmd.Parameters.Add(myPar13);
 
@@ -787,6 +805,7 @@ namespace lorvimex
 				myPar14.NpgsqlDbType = NpgsqlDbType.Integer;
 				myPar14.ParameterName = "industry_id";
 				myPar14.Direction = ParameterDirection.Input;
+				myPar14.Value = DBNull.Value;
 				if (obj.m_industryId != 0) myPar14.Value = obj.m_industryId;
 				myCmd.Parameters.Add(myPar14);
 
@@ -794,6 +813,7 @@ namespace lorvimex
 				myPar15.NpgsqlDbType = NpgsqlDbType.Text;
 				myPar15.ParameterName = "text";
 				myPar15.Direction = ParameterDirection.Input;
+				myPar15.Value = DBNull.Value;
 				if (obj.m_text.Length > 0) myPar15.Value = obj.m_text;
 				myCmd.Parameters.Add(myPar15);
 
@@ -801,6 +821,7 @@ namespace lorvimex
 				myPar16.NpgsqlDbType = NpgsqlDbType.Varchar;
 				myPar16.ParameterName = "keywords";
 				myPar16.Direction = ParameterDirection.Input;
+				myPar16.Value = DBNull.Value;
 				if (obj.m_keywords.Length > 0) myPar16.Value = obj.m_keywords;
 				myCmd.Parameters.Add(myPar16);
 
@@ -808,6 +829,7 @@ namespace lorvimex
 				myPar17.NpgsqlDbType = NpgsqlDbType.Bytea;
 				myPar17.ParameterName = "image";
 				myPar17.Direction = ParameterDirection.Input;
+				myPar17.Value = DBNull.Value;
 				if (obj.m_image != null) myPar17.Value = obj.m_image;
 				myCmd.Parameters.Add(myPar17);
 
@@ -856,7 +878,7 @@ namespace lorvimex
 
 				ret = (res == 1) ? true : false;
 			}
-			catch (NpgsqlException excpt)
+			catch (PostgresException excpt)
 			{
 				// 23503 is the PostgreSQL code for a foreign key violation: other rows still refer
 				// to this entry, so a short message is shown in place of the server text.

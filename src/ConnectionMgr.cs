@@ -90,7 +90,7 @@ namespace lorvimex
             {
                 NpgsqlConnectionStringBuilder sb = new NpgsqlConnectionStringBuilder();
                 sb.Port = m_port;
-                sb.UserName = m_user;
+                sb.Username = m_user;
                 sb.Password = m_pwd;
                 sb.Host = m_server;
                 sb.Database = m_db;
@@ -163,7 +163,7 @@ namespace lorvimex
                     // Create new connection
                     NpgsqlConnectionStringBuilder sb = new NpgsqlConnectionStringBuilder();
                     sb.Port = m_port;
-                    sb.UserName = m_user;
+                    sb.Username = m_user;
                     sb.Password = m_pwd;
                     sb.Host = m_server;
                     sb.Database = m_db;

@@ -224,4 +224,86 @@ namespace lorvimex
             }
         }
     }
+
+    public class WorldMsg
+    {
+        public int m_wrMsgId;
+        public bool m_isActive;
+        /// <summary>
+        /// User Id of the creator
+        /// </summary>
+        public int m_userId;
+        public string m_created;
+        /// <summary>
+        /// The company or person the message is for
+        /// </summary>
+        public int m_customerId;
+        public string m_customerName;
+        public string m_customerEmail;
+        public string m_customerPhoneNo;
+        public int m_offerId;
+        public string m_offer;
+        public int m_lookForId;
+        public string m_lookFor;
+        public string m_text;
+        /// <summary>
+        /// First image of the message and the number of all its images
+        /// </summary>
+        public int m_imageId;
+        public byte[] m_image;
+        public int m_imageQnt;
+
+        /// <summary>
+        /// Resets to defaults as CompPers.Clear does: ids 0, texts "", no image, active.
+        /// </summary>
+        public void Clear()
+        {
+            m_wrMsgId = 0;
+            m_isActive = true;
+            m_userId = 0;
+            m_created = "";
+            m_customerId = 0;
+            m_customerName = "";
+            m_customerEmail = "";
+            m_customerPhoneNo = "";
+            m_offerId = 0;
+            m_offer = "";
+            m_lookForId = 0;
+            m_lookFor = "";
+            m_text = "";
+            m_imageId = 0;
+            m_image = null;
+            m_imageQnt = 0;
+        }
+
+        public WorldMsg()
+        {
+            Clear();
+        }
+
+        public WorldMsg(WorldMsg o)
+        {
+            m_wrMsgId = o.m_wrMsgId;
+            m_isActive = o.m_isActive;
+            m_userId = o.m_userId;
+            m_created = o.m_created;
+            m_customerId = o.m_customerId;
+            m_customerName = o.m_customerName;
+            m_customerEmail = o.m_customerEmail;
+            m_customerPhoneNo = o.m_customerPhoneNo;
+            m_offerId = o.m_offerId;
+            m_offer = o.m_offer;
+            m_lookForId = o.m_lookForId;
+            m_lookFor = o.m_lookFor;
+            m_text = o.m_text;
+            m_imageId = o.m_imageId;
+            m_imageQnt = o.m_imageQnt;
+
+            if (o.m_image != null)
+            {
+                m_image = new byte[o.m_image.Length];
+                o.m_image.CopyTo(m_image, 0);
+            }
+        }
+    }
 }

@@ -160,10 +160,11 @@ namespace lorvimex
                 p1.NpgsqlDbType = NpgsqlDbType.Varchar;
                 p1.ParameterName = "industry_name";
                 p1.Direction = ParameterDirection.Input;
-                // An empty name is never sent as an empty string. The parameter is left without a
-                // value, so the procedure gets no name at all. A null industryName throws here;
+                // An empty name is never sent as an empty string. The parameter is sent as
+                // NULL, so the procedure gets no name at all. A null industryName throws here;
                 // the general handler below catches it, shows the message and the method returns
                 // false.
+                p1.Value = DBNull.Value;
                 if (industryName.Length > 0) p1.Value = industryName;
                 cmd.Parameters.Add(p1);
 
@@ -238,8 +239,9 @@ namespace lorvimex
                 p2.NpgsqlDbType = NpgsqlDbType.Varchar;
                 p2.ParameterName = "industry_name";
                 p2.Direction = ParameterDirection.Input;
-                // As in CreateNewIndustry, an empty new name leaves the parameter without a value
+                // As in CreateNewIndustry, an empty new name is sent as NULL
                 // instead of sending an empty string.
+                p2.Value = DBNull.Value;
                 if (industryName.Length > 0) p2.Value = industryName;
                 cmd.Parameters.Add(p2);
                 
@@ -317,7 +319,7 @@ namespace lorvimex
 
                 result = returnCode == 1;
             }
-            catch (NpgsqlException npgsqlex)
+            catch (PostgresException npgsqlex)
             {
                 // SQLSTATE 23503 is the PostgreSQL foreign key violation. The industry is still
                 // referenced by dependent records, so the user gets a short hint instead of the

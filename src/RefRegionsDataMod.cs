@@ -129,9 +129,10 @@ namespace lorvimex
                 paramInName.NpgsqlDbType = NpgsqlDbType.Varchar;
                 paramInName.ParameterName = "region_name";
                 paramInName.Direction = ParameterDirection.Input;
-                // An empty name is never assigned as the value, so the procedure does not receive
+                // An empty name is sent as NULL, so the procedure does not receive
                 // the empty string itself. A null regionName throws here and ends in the general
                 // catch.
+                paramInName.Value = DBNull.Value;
                 if (regionName.Length > 0)
                 {
                     paramInName.Value = (string)regionName;
@@ -200,7 +201,8 @@ namespace lorvimex
                 paramInName.NpgsqlDbType = NpgsqlDbType.Varchar;
                 paramInName.ParameterName = "region_name";
                 paramInName.Direction = ParameterDirection.Input;
-                // As in CreateNewRegion, an empty name is left without a value.
+                // As in CreateNewRegion, an empty name is sent as NULL.
+                paramInName.Value = DBNull.Value;
                 if (regionName.Length > 0)
                 {
                     paramInName.Value = (string)regionName;
@@ -272,7 +274,7 @@ namespace lorvimex
 
                 retCd = (ret == 1) ? true : false;
             }
-            catch (NpgsqlException e)
+            catch (PostgresException e)
             {
                 //外部キー制約によるもの
                 if (e.Code == "23503")

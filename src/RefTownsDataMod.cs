@@ -133,9 +133,10 @@ namespace lorvimex
                 inputParameter1.NpgsqlDbType = NpgsqlDbType.Varchar;
                 inputParameter1.ParameterName = "town_name";
                 inputParameter1.Direction = ParameterDirection.Input;
-                // An empty name leaves the parameter value unset, so the procedure receives no
+                // An empty name is sent as NULL, so the procedure receives no
                 // name rather than an empty string; a null townName throws here and is reported as
                 // an error.
+                inputParameter1.Value = DBNull.Value;
                 if (townName.Length > 0)
                 {
                     inputParameter1.Value = townName;
@@ -205,7 +206,8 @@ namespace lorvimex
                 inputParameter2.NpgsqlDbType = NpgsqlDbType.Varchar;
                 inputParameter2.ParameterName = "town_name";
                 inputParameter2.Direction = ParameterDirection.Input;
-                // Same rule as on create: an empty name is sent without a value.
+                // Same rule as on create: an empty name is sent as NULL.
+                inputParameter2.Value = DBNull.Value;
                 if (townName.Length > 0)
                 {
                     inputParameter2.Value = townName;
@@ -276,7 +278,7 @@ namespace lorvimex
                 result = (resExec == 1) ? true : false;
             }
             //Если сообщение о том,что есть дочерние - перехватываем его
-            catch (NpgsqlException exp)
+            catch (PostgresException exp)
             {
                 // SQLSTATE 23503 is a foreign key violation: the town is still referenced by
                 // linked records, so a short message replaces the server text.

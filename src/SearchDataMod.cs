@@ -91,8 +91,9 @@ namespace lorvimex
                 par_request.NpgsqlDbType = NpgsqlTypes.NpgsqlDbType.Varchar;
                 par_request.ParameterName = "request";
                 par_request.Direction = ParameterDirection.Input;
-                // An empty request string leaves the parameter without a value instead of sending
+                // An empty request string is sent as NULL instead of
                 // an empty varchar.
+                par_request.Value = DBNull.Value;
                 if (request.Length > 0)
                 {
                     par_request.Value = request;
@@ -111,7 +112,7 @@ namespace lorvimex
                 // returned.
                 rv = Convert.ToInt16(cmd.ExecuteScalar());
             }
-            catch (NpgsqlException ex)
+            catch (PostgresException ex)
             {
                 // 23503 is the PostgreSQL foreign key violation code, shown as a short question in
                 // place of the server text.
@@ -429,7 +430,7 @@ namespace lorvimex
                 }
                 rv = (res == 1) ? true : false;
             }
-            catch (NpgsqlException ex)
+            catch (PostgresException ex)
             {
                 if (ex.Code == "23503")
                 {
@@ -485,7 +486,7 @@ namespace lorvimex
                 }
                 rv = (res == 1) ? true : false;
             }
-            catch (NpgsqlException ex)
+            catch (PostgresException ex)
             {
                 if (ex.Code == "23503")
                 {
@@ -545,7 +546,7 @@ namespace lorvimex
                 int res = Convert.ToInt16(cmd.ExecuteScalar());
                 rv = (res == 1) ? true : false;
             }
-            catch (NpgsqlException ex)
+            catch (PostgresException ex)
             {
                 if (ex.Code == "23503")
                 {

@@ -39,9 +39,8 @@ namespace lorvimex {
             dgViewMaster.DataSource   = m_dm.m_masterBsData1;
             dgViewDetails.DataSource  = m_dm.m_detailsBsData1;
             dgViewDetails2.DataSource = m_dm.m_detailsBsData2;
-            // Relations are set up only after all three binding sources are attached to their
-            // grids. RefreshRows has already filled the data by then, so the detail grids show
-            // results for the first master row as soon as the form opens.
+            // RefreshRows has already filled the data and set up the relations by then, so the
+            // detail grids show results for the first master row as soon as the form opens.
             m_dm.ProcessRelations1();
 
             // A stored value of -1 means nothing has been saved yet. The size is restored only
@@ -118,6 +117,14 @@ namespace lorvimex {
 
                 tssLab1.Text = num.ToString();
 
+                // Under Mono a detail grid does not follow a reload or a relation made after it was
+                // bound, so the relations are made here and the detail grids bound anew.
+                m_dm.ProcessRelations1();
+                dgViewDetails.DataSource  = null;
+                dgViewDetails.DataSource  = m_dm.m_detailsBsData1;
+                dgViewDetails2.DataSource = null;
+                dgViewDetails2.DataSource = m_dm.m_detailsBsData2;
+
             } finally {
                 Cursor = Cursors.Default;
             }
@@ -151,7 +158,7 @@ namespace lorvimex {
                                                    /*int operation*/   0, 
                                                    /*int returnPlace*/ 4,
                                                    /*object parent*/ this,
-                                                   (object)compPers);
+                                                   compPers);
 
                     form.ShowDialog();
                 }
@@ -186,7 +193,7 @@ namespace lorvimex {
                                                    /*int operation*/   0,
                                                    /*int returnPlace*/ 4,
                                                    /*object parent*/ this,
-                                                   (object)worldMsg);
+                                                   worldMsg);
 
                     form.ShowDialog();
                 }

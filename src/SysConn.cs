@@ -133,8 +133,9 @@ namespace lorvimex
                 user_name.NpgsqlDbType = NpgsqlTypes.NpgsqlDbType.Varchar;
                 user_name.ParameterName = "user_name";
                 user_name.Direction = ParameterDirection.Input;
-                // An empty name leaves Value unassigned rather than passing an empty string to the
+                // An empty name is sent as NULL rather than passing an empty string to the
                 // procedure.
+                user_name.Value = DBNull.Value;
                 if (userName.Length > 0)
                 {
                     user_name.Value = userName;
@@ -147,6 +148,7 @@ namespace lorvimex
                 pwd0.ParameterName = "pwd";
                 pwd0.Direction = ParameterDirection.Input;
                 // The same empty-string rule applies to the password.
+                pwd0.Value = DBNull.Value;
                 if (pwd.Length > 0)
                 {
                     pwd0.Value = pwd;
@@ -160,7 +162,7 @@ namespace lorvimex
                 internal_version_no.Direction = ParameterDirection.Input;
                 // The float version is widened to double to match the Double parameter type. For
                 // example, 1.1f is sent as 1.10000002384186.
-                internal_version_no.Value = internalVersionNo;
+                internal_version_no.Value = (double)internalVersionNo;
                 cmd.Parameters.Add(internal_version_no);
 
                 /* user_id OUT */
@@ -223,6 +225,7 @@ namespace lorvimex
                 user_name.NpgsqlDbType = NpgsqlTypes.NpgsqlDbType.Varchar;
                 user_name.ParameterName = "user_name";
                 user_name.Direction = ParameterDirection.Input;
+                user_name.Value = DBNull.Value;
                 if (userName.Length > 0)
                 {
                     user_name.Value = userName;
@@ -234,6 +237,7 @@ namespace lorvimex
                 old_pwd.NpgsqlDbType = NpgsqlTypes.NpgsqlDbType.Varchar;
                 old_pwd.ParameterName = "old_pwd";
                 old_pwd.Direction = ParameterDirection.Input;
+                old_pwd.Value = DBNull.Value;
                 if (oldPwd.Length > 0)
                 {
                     old_pwd.Value = oldPwd;
@@ -245,6 +249,7 @@ namespace lorvimex
                 new_pwd.NpgsqlDbType = NpgsqlTypes.NpgsqlDbType.Varchar;
                 new_pwd.ParameterName = "new_pwd";
                 new_pwd.Direction = ParameterDirection.Input;
+                new_pwd.Value = DBNull.Value;
                 if (newPwd.Length > 0)
                 {
                     new_pwd.Value = newPwd;
@@ -287,6 +292,7 @@ namespace lorvimex
                 user_name.NpgsqlDbType = NpgsqlTypes.NpgsqlDbType.Varchar;
                 user_name.ParameterName = "user_name";
                 user_name.Direction = ParameterDirection.Input;
+                user_name.Value = DBNull.Value;
                 if (userName.Length > 0)
                 {
                     user_name.Value = userName;

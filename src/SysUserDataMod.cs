@@ -83,8 +83,9 @@ namespace lorvimex
                 param.ParameterName = "user_name";
                 param.Direction = ParameterDirection.Input;              
                 
-                // An empty string leaves Value unset, so the procedure receives no value rather
+                // An empty string is sent as NULL, so the procedure receives no value rather
                 // than ''. The fields must not be null, or Length throws before the command runs.
+                param.Value = DBNull.Value;
                 if( user.m_userName.Length > 0 )
                     param.Value = user.m_userName;
 
@@ -95,6 +96,7 @@ namespace lorvimex
                 param.ParameterName = "pwd";
                 param.Direction = ParameterDirection.Input;              
                 
+                param.Value = DBNull.Value;
                 if( user.m_pwd.Length > 0 )
                     param.Value = user.m_pwd;
 
@@ -105,6 +107,7 @@ namespace lorvimex
                 param.ParameterName = "email";
                 param.Direction = ParameterDirection.Input;              
                 
+                param.Value = DBNull.Value;
                 if( user.m_email.Length > 0 )
                     param.Value = user.m_email;
 
@@ -115,6 +118,7 @@ namespace lorvimex
                 param.ParameterName = "note";
                 param.Direction = ParameterDirection.Input;              
                 
+                param.Value = DBNull.Value;
                 if( user.m_note.Length > 0 )
                     param.Value = user.m_note;
 
@@ -167,6 +171,7 @@ namespace lorvimex
                 param.ParameterName = "user_name";
                 param.Direction = ParameterDirection.Input;              
                 
+                param.Value = DBNull.Value;
                 if( userName.Length > 0 )
                     param.Value = userName;
 
@@ -329,6 +334,7 @@ namespace lorvimex
                 param.ParameterName = "user_name";
                 param.Direction = ParameterDirection.Input;              
                 
+                param.Value = DBNull.Value;
                 if( user.m_userName.Length > 0 )
                     param.Value = user.m_userName;
 
@@ -339,6 +345,7 @@ namespace lorvimex
                 param.ParameterName = "email";
                 param.Direction = ParameterDirection.Input;              
                 
+                param.Value = DBNull.Value;
                 if( user.m_email.Length > 0 )
                     param.Value = user.m_email;
 
@@ -349,6 +356,7 @@ namespace lorvimex
                 param.ParameterName = "note";
                 param.Direction = ParameterDirection.Input;              
                 
+                param.Value = DBNull.Value;
                 if( user.m_note.Length > 0 )
                     param.Value = user.m_note;
 
@@ -400,6 +408,7 @@ namespace lorvimex
                 param.ParameterName = "user_name";
                 param.Direction = ParameterDirection.Input;              
                 
+                param.Value = DBNull.Value;
                 if( userName.Length > 0 )
                     param.Value = userName;
 
@@ -410,6 +419,7 @@ namespace lorvimex
                 param.ParameterName = "old_pwd";
                 param.Direction = ParameterDirection.Input;              
                 
+                param.Value = DBNull.Value;
                 if( oldPwd.Length > 0 )
                     param.Value = oldPwd;
 
@@ -420,6 +430,7 @@ namespace lorvimex
                 param.ParameterName = "new_pwd";
                 param.Direction = ParameterDirection.Input;              
                 
+                param.Value = DBNull.Value;
                 if( newPwd.Length > 0 )
                     param.Value = newPwd;
 

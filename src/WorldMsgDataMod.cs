@@ -159,9 +159,10 @@ namespace lorvimex
                 param.NpgsqlDbType = NpgsqlDbType.Varchar;
                 param.ParameterName = "offer";
                 param.Direction = ParameterDirection.Input;
-                // An empty string is not sent as text; the parameter is added with no value set. A
+                // An empty string is not sent as text; the parameter is sent as NULL. A
                 // null m_offer throws here, and the general catch reports it, so the result stays
                 // 0.
+                param.Value = DBNull.Value;
                 if (obj.m_offer.Length > 0)
                 {
                     param.Value = obj.m_offer;
@@ -181,6 +182,7 @@ namespace lorvimex
                 param.Direction = ParameterDirection.Input;
                 // Same empty-string rule as offer. A null m_lookFor is reported as an error and
                 // nothing is inserted.
+                param.Value = DBNull.Value;
                 if (obj.m_lookFor.Length > 0)
                 {
                     param.Value = obj.m_lookFor;
@@ -192,6 +194,7 @@ namespace lorvimex
                 param.ParameterName = "text";
                 param.Direction = ParameterDirection.Input;
                 // Same empty-string rule for the message text. A null m_text stops the insert.
+                param.Value = DBNull.Value;
                 if (obj.m_text.Length > 0)
                 {
                     param.Value = obj.m_text;
@@ -375,11 +378,11 @@ namespace lorvimex
    
                     // The cast throws if created comes back null. The general catch would then
                     // report it, and the fields set so far would stay changed on obj.
-                    NpgsqlTimeStamp ts = (NpgsqlTimeStamp)cmd.Parameters["created"].Value;
+                    DateTime ts = (DateTime)cmd.Parameters["created"].Value;
                     // Fractional seconds are dropped by building a plain DateTime from the parts.
                     // The string then keeps only minutes, in the form day/month/year hour:minute
                     // with a 24-hour clock.
-                    DateTime dt = new DateTime(ts.Year, ts.Month, ts.Day, ts.Hours, ts.Minutes, ts.Seconds);
+                    DateTime dt = new DateTime(ts.Year, ts.Month, ts.Day, ts.Hour, ts.Minute, ts.Second);
                     obj.m_created = dt.ToString("dd/MM/yyyy HH:mm");
                     
                     // ToString on a database null gives an empty string, so missing contact
@@ -514,8 +517,9 @@ namespace lorvimex
                 param.NpgsqlDbType = NpgsqlDbType.Varchar;
                 param.ParameterName = "offer";
                 param.Direction = ParameterDirection.Input;
-                // Empty strings are left without a value here exactly as on insert. A null string
+                // Empty strings are sent as NULL here exactly as on insert. A null string
                 // field stops the update with an error.
+                param.Value = DBNull.Value;
                 if (obj.m_offer.Length > 0)
                 {
                     param.Value = obj.m_offer;
@@ -533,6 +537,7 @@ namespace lorvimex
                 param.NpgsqlDbType = NpgsqlDbType.Varchar;
                 param.ParameterName = "look_for";
                 param.Direction = ParameterDirection.Input;
+                param.Value = DBNull.Value;
                 if (obj.m_lookFor.Length > 0)
                 {
                     param.Value = obj.m_lookFor;
@@ -543,6 +548,7 @@ namespace lorvimex
                 param.NpgsqlDbType = NpgsqlDbType.Text;
                 param.ParameterName = "text";
                 param.Direction = ParameterDirection.Input;
+                param.Value = DBNull.Value;
                 if (obj.m_text.Length > 0)
                 {
                     param.Value = obj.m_text;
@@ -606,7 +612,7 @@ namespace lorvimex
                 result = r == 1;
             }
             // catch database exceptions
-            catch (NpgsqlException e)
+            catch (PostgresException e)
             {
                 // foreign key violation => child records exist
                 if (e.Code == "23503")
@@ -679,6 +685,7 @@ namespace lorvimex
                 param.NpgsqlDbType = NpgsqlDbType.Bytea;
                 param.ParameterName = "image";
                 param.Direction = ParameterDirection.Input;
+                param.Value = DBNull.Value;
                 if (image != null)
                 {
                     param.Value = image;
@@ -692,7 +699,7 @@ namespace lorvimex
                 result = r == 1;
             }
             // database exception
-            catch (NpgsqlException e)
+            catch (PostgresException e)
             {
                 // foreign key violation => child records exist
                 if (e.Code == "23503")
@@ -745,7 +752,7 @@ namespace lorvimex
                 result = r == 1;
             }
             // catch database exceptions
-            catch (NpgsqlException e)
+            catch (PostgresException e)
             {
                 // foreign key violation => child records exist
                 if (e.Code == "23503")
