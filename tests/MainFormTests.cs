@@ -1,0 +1,115 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Npgsql;
+using Xunit;
+
+namespace lorvimex.Tests
+{
+    public class MainFormTests
+    {
+        /// <summary>Shows the main window; the log-in dialog it offers gets the given name.</summary>
+        internal static MainForm Start(string userName, string pwd, List<string> seen)
+        {
+            MainForm main = new MainForm();
+            seen.AddRange(Ui.Run(() => main.Show(), DialogResult.OK, f =>
+            {
+                Ui.Set(f, "tbUserName", userName);
+                Ui.Set(f, "tbPwd", pwd);
+                f.DialogResult = userName == null ? DialogResult.Cancel : DialogResult.OK;
+            }));
+            return main;
+        }
+
+        [Fact]
+        public void StartResolvesConnectsAndOffersLogIn()
+        {
+            List<string> seen = new List<string>();
+            MainForm main = Start(null, null, seen);
+            try
+            {
+                Assert.Equal("Connected.", Ui.Get<ToolStripStatusLabel>(main, "toolStripStatusLabel1").Text);
+                Assert.Matches(@"^users: \d+$", Ui.Get<ToolStripStatusLabel>(main, "toolStripStatusLabel3").Text);
+                Assert.Equal(new[] { "Information: User is not logged in" }, seen);
+                Assert.False(Ui.Get<ToolStripMenuItem>(main, "miCompPers").Enabled);
+            }
+            finally { main.Close(); }
+        }
+
+        [Fact]
+        public void LogInAndLogOut()
+        {
+            string name = Db.NewUser(Db.Connect());
+            List<string> seen = new List<string>();
+            MainForm main = Start(name, "pw", seen);
+            try
+            {
+                Assert.Empty(seen);
+                Assert.Equal("user: " + name, Ui.Get<ToolStripStatusLabel>(main, "toolStripStatusLabel2").Text);
+                Assert.True(Ui.Get<ToolStripMenuItem>(main, "miCompPers").Enabled);
+                Assert.Equal(name, Ui.Setting("m_lastUserName"));
+
+                seen = Ui.Run(() => Ui.Click(main, "miLogout_Click"));
+                Assert.Equal(new[] { "Information: User is logged out" }, seen);
+                Assert.False(Ui.Get<ToolStripMenuItem>(main, "miCompPers").Enabled);
+            }
+            finally { main.Close(); }
+        }
+
+        [Fact]
+        public void LogInResultCodes()
+        {
+            ConnectionMgr cm = Db.Connect();
+            string name = Db.NewUser(cm);
+            List<string> seen = new List<string>();
+            Start(name, "wrong", seen).Close();
+            Assert.Equal(new[] { "Error: Wrong username or password", "Information: User is not logged in" }, seen);
+
+            NpgsqlCommand block = new NpgsqlCommand("UPDATE \"DATA-KATALOG\".users SET is_locked = true WHERE user_name = @n", cm.GetConnection(false, -1));
+            block.Parameters.AddWithValue("n", name);
+            block.ExecuteNonQuery();
+            seen.Clear();
+            Start(name, "pw", seen).Close();
+            Assert.Equal(new[] { "Warning: Account is blocked", "Information: User is not logged in" }, seen);
+
+            Assert.Equal(-3, new SysConn().Logon(Db.NewUser(cm), "pw", cm, 0.05f));
+        }
+
+        [Fact]
+        public void ConnectionDataHash()
+        {
+            object[] args = { "10", null };
+            System.Reflection.MethodInfo hash = typeof(MainForm).GetMethod("GetHashCode", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            Assert.True((bool)hash.Invoke(new MainForm(), args));
+            Assert.Equal("344064", args[1]);    // 1 * 2^18 + 5 * 2^14: a 0 counts as 5
+            args = new object[] { "", null };
+            Assert.False((bool)hash.Invoke(new MainForm(), args));
+        }
+
+        [Fact]
+        public void AboutWindowListAndExit()
+        {
+            string name = Db.NewUser(Db.Connect());
+            MainForm main = Start(name, "pw", new List<string>());
+            string about = null;
+            Ui.Run(() => Ui.Click(main, "miAbout_Click"), DialogResult.OK, f => { about = Ui.Get<Label>(f, "lblProduct").Text; f.Close(); });
+            Assert.Equal("data-katalog 0.1", about);
+
+            Ui.Click(main, "miSearch_Click");
+            Ui.Click(main, "miCompPers_Click");
+            Assert.Equal(2, main.MdiChildren.Length);
+            ToolStripMenuItem window = Ui.Get<ToolStripMenuItem>(main, "miWindow");
+            window.ShowDropDown();
+            Assert.Contains(window.DropDownItems.Cast<ToolStripItem>(), i => i.Text.Contains(main.MdiChildren[0].Text));
+            window.HideDropDown();
+
+            ConnectionMgr cm = Ui.Get<ConnectionMgr>(main, "m_connMgr");
+            Ui.Click(main, "miExit_Click");
+            Assert.False(Ui.Get<SysConn>(main, "m_sysConn").IsConnected());
+            foreach (NpgsqlConnection c in Ui.Get<ArrayList>(cm, "m_connList"))
+                Assert.Equal(ConnectionState.Closed, c.State);
+        }
+    }
+}
