@@ -14,8 +14,6 @@ namespace lorvimex.Tests
 
         public void Dispose() { cm.Logoff(); }
 
-        static string Fresh() { return "u" + Guid.NewGuid().ToString("N").Substring(0, 12); }
-
         int Logon(string user, string pwd) { return new SysConn().Logon(user, pwd, cm, 0.1f); }
 
         static void Fill(Form f, params string[] pairs)
@@ -26,21 +24,18 @@ namespace lorvimex.Tests
         /// <summary>Presses a dialog's button; its message boxes are answered and kept.</summary>
         static void Press(List<string> seen, Form f, string handler) { seen.AddRange(Ui.Run(() => Ui.Click(f, handler))); }
 
-        /// <summary>Closes a dialog that a failed step left open.</summary>
-        internal static void Cancel(Form f) { if (f.DialogResult == DialogResult.None) f.DialogResult = DialogResult.Cancel; }
-
         /// <summary>Opens a dialog from the menu of a MainForm logged in as user (null: nobody).</summary>
         static void FromMenu(string user, string menu, Action<Form> fill)
         {
             MainForm main = MainFormTests.Start(user, "pw", new List<string>());
-            try { Ui.Run(() => Ui.Click(main, menu), DialogResult.OK, f => { fill(f); Cancel(f); }); }
+            try { Ui.Run(() => Ui.Click(main, menu), DialogResult.OK, fill); }
             finally { main.Close(); }
         }
 
         [Fact]
         public void CreateAccountFromMenuThenLogOn()
         {
-            string user = Fresh();
+            string user = Db.Fresh();
             List<string> seen = new List<string>();
             FromMenu(null, "miCreateAccount_Click", f =>
             {
@@ -56,7 +51,7 @@ namespace lorvimex.Tests
         [Fact]
         public void EditAccountFromMenuLocksAndCommits()
         {
-            string mail = Fresh() + "@example.org", shown = null;
+            string mail = Db.Fresh() + "@example.org", shown = null;
             SysUser u = new SysUser { m_userId = Db.Logon(cm, name) };
             SysUserDataMod dm = new SysUserDataMod(cm);
             bool selected = true;
@@ -97,7 +92,7 @@ namespace lorvimex.Tests
             List<string> seen = new List<string>();
             FromMenu(null, "miAccountRecovery_Click", f =>
             {
-                Ui.Set(f, "tbUserName", Fresh());
+                Ui.Set(f, "tbUserName", Db.Fresh());
                 Press(seen, f, "bOK_Click");
                 Fill(f, "tbUserName", "", "tbEmail", name + "@example.com");
                 Press(seen, f, "bOK_Click");
@@ -108,7 +103,7 @@ namespace lorvimex.Tests
         [Fact]
         public void CreateAccountRefusesBlankNameDifferentPasswordsAndTakenName()
         {
-            string user = Fresh();
+            string user = Db.Fresh();
             CreateAccountForm f = new CreateAccountForm(cm);
             List<string> seen = Ui.Run(() =>
             {

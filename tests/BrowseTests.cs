@@ -83,13 +83,9 @@ namespace lorvimex.Tests
         {
             Ui.Click(main, "miBrowseViews_Click");
             Form f = main.MdiChildren.OfType<BrowseViewsForm>().Last();
-            foreach (string[] p in new[] { new[] { "bCountry_Click", country }, new[] { "bRegion_Click", "R" + g }, new[] { "bTown_Click", town } })
-                Ui.Run(() => Ui.Click(f, p[0]), DialogResult.OK, lov =>
-                {
-                    DataGridView v = Ui.Get<DataGridView>(lov, "dgView");
-                    v.CurrentCell = v.Rows.Cast<DataGridViewRow>().First(r => r.Cells[1].Value.ToString() == p[1]).Cells[1];
-                    Ui.Click(lov, "dgView_DoubleClick", "dgView");
-                });
+            CompPersTests.Pick(f, "bCountry", "colCountryName", country);
+            CompPersTests.Pick(f, "bRegion", "colRegionName", "R" + g);
+            CompPersTests.Pick(f, "bTown", "colTownName", town);
             Ui.Get<RadioButton>(f, offers ? "rbOffer" : "rbLookFor").Checked = true;
             Ui.Click(f, "bShow_Click");
             return f;

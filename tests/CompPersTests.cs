@@ -16,17 +16,16 @@ namespace lorvimex.Tests
         internal static readonly ConnectionMgr Other = Db.Connect();
         internal static MainForm Login() { return MainFormTests.Start(Db.NewUser(Other), "pw", new List<string>()); }
         internal static int UserId(MainForm m) { return Ui.Get<SysConn>(m, "m_sysConn").GetUser().m_userId; }
-        internal static string Fresh() { return "t" + Guid.NewGuid().ToString("N").Substring(0, 10); }
         internal static string Count(Form grid) { return Ui.Get<ToolStripStatusLabel>(grid, "tssLab1").Text; }
 
         internal static Form Open(MainForm main, string handler) { Ui.Click(main, handler); return main.MdiChildren.Last(); }
 
         internal static List<string> OK(Form f) { return Ui.Run(() => Ui.Click(f, "bOK_Click")); }
 
-        /// <summary>Runs a grid command; the blank form it opens goes to onForm and is cancelled after it if still open.</summary>
+        /// <summary>Runs a grid command; the blank form it opens goes to onForm.</summary>
         internal static List<string> Menu(Form grid, string handler, Action<Form> onForm, DialogResult answer = DialogResult.OK)
         {
-            return Ui.Run(() => Ui.Click(grid, handler), answer, f => { onForm(f); f.DialogResult = DialogResult.Cancel; });
+            return Ui.Run(() => Ui.Click(grid, handler), answer, onForm);
         }
 
         internal static string[] Column(Form grid, string col)
@@ -43,7 +42,6 @@ namespace lorvimex.Tests
                 foreach (DataGridViewRow r in g.Rows)
                     if (r.Cells[col].Value.ToString() == value) g.CurrentCell = r.Cells[col];
                 if (g.CurrentCell?.Value.ToString() == value) Ui.Click(lov, "dgView_DoubleClick");
-                else lov.DialogResult = DialogResult.Cancel;
             });
         }
 
@@ -61,7 +59,7 @@ namespace lorvimex.Tests
 
         internal static string Png(int size)
         {
-            string file = Path.Combine(Path.GetTempPath(), Fresh() + ".png");
+            string file = Path.Combine(Path.GetTempPath(), Db.Fresh() + ".png");
             var rnd = new Random();
             using (var b = new Bitmap(size, size))
             {
@@ -115,7 +113,7 @@ namespace lorvimex.Tests
             MainForm main = Login();
             try
             {
-                string name = Fresh(), region = Fresh(), town = Fresh();
+                string name = Db.Fresh(), region = Db.Fresh(), town = Db.Fresh();
                 Place(UserId(main), "Germany", region, town);
                 Form grid = Open(main, "miCompPers_Click");
 
@@ -158,8 +156,8 @@ namespace lorvimex.Tests
             MainForm main = Login();
             try
             {
-                string region = Fresh(), a = "a" + Fresh(), b = "b" + Fresh(), c = "c" + Fresh();
-                int[] de = Place(UserId(main), "Germany", region, Fresh());
+                string region = Db.Fresh(), a = "a" + Db.Fresh(), b = "b" + Db.Fresh(), c = "c" + Db.Fresh();
+                int[] de = Place(UserId(main), "Germany", region, Db.Fresh());
                 NewEntry(UserId(main), a, true, de);
                 NewEntry(UserId(main), b, false, new[] { de[0], 0, 0 });
                 NewEntry(UserId(main), c, true, new[] { Country("France"), 0, 0 });
@@ -186,7 +184,7 @@ namespace lorvimex.Tests
             MainForm main = Login();
             try
             {
-                string region = Fresh(), town = Fresh();
+                string region = Db.Fresh(), town = Db.Fresh();
                 Place(UserId(main), "Spain", region, town);
                 Form grid = Open(main, "miCompPers_Click");
                 var seen = new List<string>();
@@ -213,7 +211,7 @@ namespace lorvimex.Tests
             MainForm main = Login();
             try
             {
-                string name = Fresh();
+                string name = Db.Fresh();
                 int id = NewEntry(UserId(main), name, true);
                 int msg = new WorldMsgDataMod(Other).CreateNewWorldMsg(new WorldMsg { m_userId = UserId(main), m_customerId = id, m_offer = name }, false, -1);
                 Form grid = Open(main, "miCompPers_Click");
@@ -247,7 +245,7 @@ namespace lorvimex.Tests
             string png = Png(600);
             try
             {
-                int id = NewEntry(UserId(main), Fresh(), true, Place(UserId(main), "Italy", Fresh(), Fresh()));
+                int id = NewEntry(UserId(main), Db.Fresh(), true, Place(UserId(main), "Italy", Db.Fresh(), Db.Fresh()));
                 Form grid = Open(main, "miCompPers_Click");
                 var seen = new List<string>();
                 Menu(grid, "miEdit_Click", f =>

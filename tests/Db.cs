@@ -12,11 +12,17 @@ namespace lorvimex.Tests
             return cm;
         }
 
+        /// <summary>A name no test has used yet.</summary>
+        public static string Fresh()
+        {
+            return "N" + Guid.NewGuid().ToString("N").Substring(0, 12);
+        }
+
         /// <summary>Creates an account with a fresh name and the password "pw"; returns the name.</summary>
         public static string NewUser(ConnectionMgr cm)
         {
             SysUser u = new SysUser();
-            u.m_userName = "u" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            u.m_userName = Fresh();
             u.m_pwd = "pw";
             u.m_email = u.m_userName + "@example.com";
             SysUserDataMod dm = new SysUserDataMod(cm);

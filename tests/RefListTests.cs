@@ -24,8 +24,6 @@ namespace lorvimex.Tests
 
         public void Dispose() { cm.Logoff(); reader.Logoff(); }
 
-        static string Fresh() { return "N" + Guid.NewGuid().ToString("N").Substring(0, 12); }
-
         static List<string> Column(DataSet ds, string col)
         {
             List<string> values = new List<string>();
@@ -69,7 +67,7 @@ namespace lorvimex.Tests
         /// <summary>Each step shows in the grid and in the database (another connection).</summary>
         static void CreateRenameDelete(Form f, string box, string col, string what, Func<List<string>> stored)
         {
-            string name = Fresh(), renamed = Fresh();
+            string name = Db.Fresh(), renamed = Db.Fresh();
             Action<string, bool> listed = (n, yes) => Assert.Equal(new[] { yes, yes }, new[] { Names(f, col).Contains(n), stored().Contains(n) });
             f.Show();
             try
@@ -99,7 +97,7 @@ namespace lorvimex.Tests
         [Fact]
         public void TownsCreateRenameDelete()
         {
-            string region = Fresh();
+            string region = Db.Fresh();
             int regionId = NewRegion(region);
             CreateRenameDelete(new LOVTownsForm(cm, countryName, regionId, region, userId), "tbTown", "colTownName", "City",
                 () => Towns(regionId));
@@ -119,7 +117,6 @@ namespace lorvimex.Tests
             {
                 Names(f, col, name.ToString());
                 Ui.Click(f, "dgView_DoubleClick");
-                AccountTests.Cancel(f);
             });
         }
 
@@ -142,8 +139,8 @@ namespace lorvimex.Tests
         [Fact]
         public void RegionsRefuseBlankDuplicateAndUsedRegion()
         {
-            string used = Fresh();
-            new RefTownsDataMod(cm).CreateNewTown(Fresh(), NewRegion(used), userId, false, -1);
+            string used = Db.Fresh();
+            new RefTownsDataMod(cm).CreateNewTown(Db.Fresh(), NewRegion(used), userId, false, -1);
             LOVRegionsForm f = new LOVRegionsForm(cm, countryId, countryName, userId);
             f.Show();
             try
@@ -165,7 +162,7 @@ namespace lorvimex.Tests
         [Fact]
         public void AnotherUserCannotRenameYourTown()
         {
-            string region = Fresh(), town = Fresh();
+            string region = Db.Fresh(), town = Db.Fresh();
             int regionId = NewRegion(region);
             new RefTownsDataMod(cm).CreateNewTown(town, regionId, userId, false, -1);
             LOVTownsForm f = new LOVTownsForm(cm, countryName, regionId, region, Db.Logon(cm, Db.NewUser(cm)));
@@ -174,7 +171,7 @@ namespace lorvimex.Tests
             {
                 Names(f, "colTownName", town);
                 Assert.Equal(new[] { "Error: Error" },
-                    Ui.Run(() => { Ui.Click(f, "llEdit_LinkClicked"); Ui.Set(f, "tbTown", Fresh()); Ui.Click(f, "bOK_Click"); }));
+                    Ui.Run(() => { Ui.Click(f, "llEdit_LinkClicked"); Ui.Set(f, "tbTown", Db.Fresh()); Ui.Click(f, "bOK_Click"); }));
                 Assert.Equal(new[] { town }, Towns(regionId));
             }
             finally { f.Close(); }

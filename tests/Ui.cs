@@ -47,7 +47,8 @@ namespace lorvimex.Tests
         /// <summary>
         /// Runs act while a timer answers what it opens modally: a message box gets answer and is
         /// recorded as "caption: text"; any other dialog goes to onForm, which fills it and presses
-        /// its buttons (without onForm it is cancelled). Returns the message boxes seen.
+        /// its buttons, and is cancelled when onForm leaves it open (or there is no onForm).
+        /// Returns the message boxes seen.
         /// </summary>
         public static List<string> Run(Action act, DialogResult answer = DialogResult.OK, Action<Form> onForm = null)
         {
@@ -68,10 +69,11 @@ namespace lorvimex.Tests
                     seen.Add(top.Text + ": " + text.GetValue(top));
                     top.DialogResult = answer;
                 }
-                else if (onForm != null)
-                    onForm(top);
                 else
-                    top.DialogResult = DialogResult.Cancel;
+                {
+                    if (onForm != null) onForm(top);
+                    if (top.DialogResult == DialogResult.None) top.DialogResult = DialogResult.Cancel;
+                }
             };
             t.Start();
             try { act(); }

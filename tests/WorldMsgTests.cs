@@ -22,7 +22,7 @@ namespace lorvimex.Tests
             string png1 = Png(40), png2 = Png(30);
             try
             {
-                string customer = Fresh(), offer = "offer " + Fresh();
+                string customer = Db.Fresh(), offer = "offer " + Db.Fresh();
                 NewEntry(UserId(main), customer, true);
                 Form grid = Open(main, "miWorldMsgs_Click");
 
@@ -72,7 +72,7 @@ namespace lorvimex.Tests
             MainForm main = Login();
             try
             {
-                string customer = Fresh();
+                string customer = Db.Fresh();
                 NewEntry(UserId(main), customer, true);
                 Form grid = Open(main, "miWorldMsgs_Click");
                 var seen = new List<string>();
