@@ -52,8 +52,13 @@ namespace lorvimex.Tests
             Ui.Run(() => Ui.Click(f, "llabLoadImage_LinkClicked", "llabLoadImage"), DialogResult.OK, d =>
             {
                 var fd = Ui.Get<FileDialog>(d, "owner");
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Own).GetValue(fd)).Text = file;
-                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Own).Invoke(fd, new object[] { null, EventArgs.Empty });
+                // The file's folder first, as a user would type it: the folder that Mono's dialog
+                // remembers (~/.mono/mwf_config) may no longer exist.
+                foreach (string text in new[] { Path.GetDirectoryName(file), file })
+                {
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Own).GetValue(fd)).Text = text;
+                    typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Own).Invoke(fd, new object[] { null, EventArgs.Empty });
+                }
             });
         }
 
