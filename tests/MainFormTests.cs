@@ -1,6 +1,8 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Npgsql;
@@ -49,7 +51,6 @@ namespace lorvimex.Tests
                 Assert.Empty(seen);
                 Assert.Equal("user: " + name, Ui.Get<ToolStripStatusLabel>(main, "toolStripStatusLabel2").Text);
                 Assert.True(Ui.Get<ToolStripMenuItem>(main, "miCompPers").Enabled);
-                Assert.Equal(name, Ui.Setting("m_lastUserName"));
 
                 seen = Ui.Run(() => Ui.Click(main, "miLogout_Click"));
                 Assert.Equal(new[] { "Information: User is logged out" }, seen);
@@ -57,6 +58,51 @@ namespace lorvimex.Tests
             }
             finally { main.Close(); }
         }
+
+        /// <summary>
+        /// Starts the program in a domain of its own, as Mono runs it (its settings come from
+        /// lorvimex.exe.config), logs in and exits; the next start reads the name that was saved.
+        /// </summary>
+        [Fact]
+        public void LastUserNameLastsToTheNextStart()
+        {
+            string name = Db.NewUser(Db.Connect());
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "lorvimex.exe");
+            AppDomain program = AppDomain.CreateDomain("lorvimex", null,
+                new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = exe + ".config" });
+            program.SetData("name", name);
+            program.DoCallBack(AnswerLogIn);
+            program.ExecuteAssembly(exe);
+            program.DoCallBack(ReadSavedUserName);
+            Assert.Equal(name, program.GetData("saved"));
+            AppDomain.Unload(program);
+        }
+
+        /// <summary>Logs in with the user "name" when the log-in dialog opens, then closes the main window.</summary>
+        static void AnswerLogIn()
+        {
+            Timer t = new Timer();
+            t.Interval = 50;
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.Modal && f.Visible)
+                    {
+                        if (f is LogonForm)
+                        {
+                            Ui.Set(f, "tbUserName", (string)AppDomain.CurrentDomain.GetData("name"));
+                            Ui.Set(f, "tbPwd", "pw");
+                        }
+                        f.DialogResult = DialogResult.OK;
+                        return;
+                    }
+                t.Stop();
+                Application.OpenForms[0].Close();
+            };
+            t.Start();
+        }
+
+        static void ReadSavedUserName() { AppDomain.CurrentDomain.SetData("saved", Ui.Setting("m_lastUserName")); }
 
         [Fact]
         public void LogInResultCodes()

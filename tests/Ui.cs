@@ -32,10 +32,10 @@ namespace lorvimex.Tests
             Call(form, handler, sender == null ? null : form.GetType().GetField(sender, Any).GetValue(form), null);
         }
 
-        /// <summary>A user setting of the program (Properties.Settings.Default).</summary>
+        /// <summary>A user setting of the program as its next start reads it: from what was saved.</summary>
         public static object Setting(string name)
         {
-            object settings = typeof(MainForm).Assembly.GetType("lorvimex.Properties.Settings").GetProperty("Default").GetValue(null);
+            object settings = Activator.CreateInstance(typeof(MainForm).Assembly.GetType("lorvimex.Properties.Settings"), true);
             return ((System.Configuration.SettingsBase)settings)[name];
         }
 
