@@ -554,6 +554,7 @@ namespace lorvimex {
             rbOffer.Checked = true;
             rbOffer.Location = new System.Drawing.Point(95, 48);
             rbOffer.Name = "rbOffer";
+            rbOffer.Size = new System.Drawing.Size(48, 17);
             rbOffer.TabIndex = 7;
             rbOffer.TabStop = true;
             rbOffer.Text = "Offer";
@@ -564,6 +565,7 @@ namespace lorvimex {
             rbLookFor.AutoSize = true;
             rbLookFor.Location = new System.Drawing.Point(180, 48);
             rbLookFor.Name = "rbLookFor";
+            rbLookFor.Size = new System.Drawing.Size(79, 17);
             rbLookFor.TabIndex = 8;
             rbLookFor.Text = "Looking for";
             rbLookFor.UseVisualStyleBackColor = true;

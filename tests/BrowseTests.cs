@@ -101,6 +101,7 @@ namespace lorvimex.Tests
             try
             {
                 Form f = Open(main, "T" + g, true);
+                Assert.False(Ui.Get<RadioButton>(f, "rbOffer").Bounds.IntersectsWith(Ui.Get<RadioButton>(f, "rbLookFor").Bounds));
                 DataGridViewRow value = Rows(f, "dgValues").Single();
                 Assert.Equal("O" + g, value.Cells["colValue"].Value);
                 Assert.Equal(1, Convert.ToInt32(value.Cells["colQnt"].Value));
