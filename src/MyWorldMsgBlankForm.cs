@@ -25,7 +25,8 @@ namespace lorvimex
 
         /// <summary>
         /// Entries are MyImageData1 objects with m_action 0 (unchanged), 1 (added) or 2 (deleted).
-        /// Deleted entries stay in the list so that saving can delete them by m_imageId. m_imagePos
+        /// Deleted stored entries stay in the list so that saving can delete them by m_imageId; an
+        /// added entry that is removed again leaves the list. m_imagePos
         /// is an index into this list. m_imageUserPos is the 1-based place among entries that are
         /// not deleted, and it is what the counter shows.
         /// </summary>
@@ -34,7 +35,7 @@ namespace lorvimex
         private int m_imageUserPos = 0;
         /// <summary>
         /// ShowData loads only the first image. The rest are fetched once, when Next reaches the
-        /// end or Remove is used, and this flag stops a second fetch.
+        /// end or Load or Remove is used, and this flag stops a second fetch.
         /// </summary>
         private bool m_allImagesSelectedFromDB = false;
 
@@ -499,6 +500,13 @@ namespace lorvimex
                         buff = cMod.ResizeImage(fileName, maxImageSize);
                     }
 
+                    // Fetch the remaining images first, so the new entry comes after the whole set.
+                    if (!this.m_allImagesSelectedFromDB)
+                    {
+                        this.SelectAllImagesFromDB();
+                        this.m_allImagesSelectedFromDB = true;
+                    }
+
                     MyImageData1 imageData = new MyImageData1();
                     imageData.m_wrMsgId = this.m_obj.m_wrMsgId;
                     imageData.m_action = 1; // added
@@ -537,7 +545,15 @@ namespace lorvimex
                 this.m_allImagesSelectedFromDB = true;
             }
 
-            ((MyImageData1)this.m_imageList[this.m_imagePos]).m_action = 2; // deleted
+            // An entry added in this form was never stored: it simply leaves the list.
+            if (((MyImageData1)this.m_imageList[this.m_imagePos]).m_action == 1)
+            {
+                this.m_imageList.RemoveAt(this.m_imagePos);
+            }
+            else
+            {
+                ((MyImageData1)this.m_imageList[this.m_imagePos]).m_action = 2; // deleted
+            }
             this.m_imagePos = 0;
             // After a removal, the view jumps to the first entry that is not deleted (the scan
             // starts at index 0), so the counter restarts at 1.

@@ -19,7 +19,7 @@ namespace lorvimex.Tests
         public void NewViewEditDeleteThroughGrid()
         {
             MainForm main = Login();
-            string png1 = Png(40), png2 = Png(30);
+            string png1 = Png(40), png2 = Png(30), png3 = Png(20), png4 = Png(10);
             try
             {
                 string customer = Db.Fresh(), offer = "offer " + Db.Fresh();
@@ -34,13 +34,14 @@ namespace lorvimex.Tests
                     f.ValidateChildren();
                     LoadImage(f, png1);
                     LoadImage(f, png2);
+                    LoadImage(f, png3);
                     seen.AddRange(OK(f));
                 });
                 Assert.Empty(seen);
                 Assert.Equal("1", Count(grid));
                 Assert.Equal(new[] { offer }, Column(grid, "colOffer"));
                 int id = Convert.ToInt32(Column(grid, "colWrMsgId")[0]);
-                Assert.Equal(2, Read(id).m_imageQnt);
+                Assert.Equal(3, Read(id).m_imageQnt);
                 Assert.Contains(new WorldMsgDataMod(Other).GetOfferLookData(0).Tables[0].Select(), r => r["VALUE"].ToString() == offer);
 
                 var counter = new List<string>();
@@ -50,20 +51,28 @@ namespace lorvimex.Tests
                     link(f, "llabNextImage");
                     link(f, "llabPrevImage");
                 });
+                // Load fetches the stored images first; removing the loaded one again takes it off the list.
                 Menu(grid, "miEdit_Click", f =>
                 {
+                    Ui.Set(f, "tbText", "edited");
+                    LoadImage(f, png4);
+                    counter.Add(Ui.Get<GroupBox>(f, "gbImage2").Text);
+                    link(f, "llabRemoveImage");
+                    link(f, "llabNextImage");
                     link(f, "llabRemoveImage");
                     seen.AddRange(OK(f));
                 });
-                Assert.Equal(new[] { "2/2", "1/2", "1/1" }, counter);
-                Assert.Equal(1, Read(id).m_imageQnt);
+                Assert.Empty(seen);
+                Assert.Equal(new[] { "2/3", "1/3", "4/4", "1/3", "2/3", "1/2" }, counter);
+                Assert.Equal(2, Read(id).m_imageQnt);
+                Assert.Equal("edited", Read(id).m_text);
 
                 seen = Menu(grid, "miDelete_Click", f => { }, DialogResult.Yes);
                 Assert.Equal(new[] { "Question: Delete object '" + id + ", " + customer + "'?" }, seen);
                 Assert.Equal("0", Count(grid));
                 Assert.Null(Read(id));
             }
-            finally { main.Close(); File.Delete(png1); File.Delete(png2); }
+            finally { main.Close(); File.Delete(png1); File.Delete(png2); File.Delete(png3); File.Delete(png4); }
         }
 
         [Fact]
