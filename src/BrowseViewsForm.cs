@@ -280,8 +280,10 @@ namespace lorvimex {
 
         private void BrowseViewsForm_FormClosing(object sender, FormClosingEventArgs e) {
 
-            Properties.Settings.Default.m_BrowseViewsFormHeight = this.Size.Height;
-            Properties.Settings.Default.m_BrowseViewsFormWidth  = this.Size.Width;
+            if (WindowState == FormWindowState.Normal) {
+                Properties.Settings.Default.m_BrowseViewsFormHeight = this.Size.Height;
+                Properties.Settings.Default.m_BrowseViewsFormWidth  = this.Size.Width;
+            }
             Properties.Settings.Default.Save();
         }
 

@@ -134,15 +134,16 @@ namespace lorvimex
         }
 
         /// <summary>
-        /// Uses the first connection that can start a transaction; BeginTransaction throws on a
-        /// connection that already has one, and that connection is skipped.
+        /// Uses the first connection after connection 0 (kept for non-transactional calls) that can
+        /// start a transaction; BeginTransaction throws on a connection that already has one, and
+        /// that connection is skipped.
         /// </summary>
         private MyDbTrans BeginTrans()
         {
             MyDbTrans rv = new MyDbTrans();
             try
             {
-                for (int i = 0; i < m_connList.Count; i++)
+                for (int i = 1; i < m_connList.Count; i++)
                 {
                     NpgsqlConnection conn = (NpgsqlConnection)m_connList[i];
                     try
@@ -193,7 +194,7 @@ namespace lorvimex
         public int BeginTrans2()
         {
             MyDbTrans trans = BeginTrans();
-            if (trans != null)
+            if (trans.m_connNo != -1)
             {
                 m_transList.Add(trans);
                 return trans.m_connNo;

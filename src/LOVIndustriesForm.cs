@@ -51,6 +51,8 @@ namespace lorvimex
 
         private void llEdit_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
+            if (dgView.CurrentRow == null)
+                return;
             ShowActions(m_persistentName + " (edit)", 2);
             DataGridViewRow dr = dgView.CurrentRow;
             if (dr != null)
@@ -62,15 +64,15 @@ namespace lorvimex
 
         private void llDelete_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            m_mode = 0;
             DataGridViewRow dr = dgView.CurrentRow;
             if (dr != null)
             {
-                m_industryId = Convert.ToInt32(dr.Cells["colIndustryId"].Value);
                 string sName = dr.Cells["colIndustryName"].Value.ToString();
                 if (MessageBox.Show("Delete '" + sName + "'?", "Question",
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
+                    m_mode = 0;
+                    m_industryId = Convert.ToInt32(dr.Cells["colIndustryId"].Value);
                     int trId = m_dm.BeginTrans();
                     if (m_dm.DeleteIndustry(m_industryId, m_userId, true, trId))
                     {
@@ -114,8 +116,10 @@ namespace lorvimex
                 string sFirstChar = s.Substring(0, 1).ToUpper();
                 string sTheRest = s.Length > 1 ? s.Substring(1).ToLower() : "";
                 tbIndustry.TextChanged -= tbIndustry_TextChanged;
+                int caret = tbIndustry.SelectionStart;
                 tbIndustry.Text = "";
                 tbIndustry.AppendText(sFirstChar + sTheRest);
+                tbIndustry.SelectionStart = caret;
                 tbIndustry.TextChanged += tbIndustry_TextChanged;
             }
         }

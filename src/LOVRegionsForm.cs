@@ -58,6 +58,8 @@ namespace lorvimex
 
         private void llEdit_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
+            if (this.dgView.CurrentRow == null)
+                return;
             this.gbActions.Visible = true;
             gbTop.Size = new Size(gbTop.Width, m_gbTopHeight + gbActions.Height);
             this.gbActions.Text = "State/Province (edit)";
@@ -76,19 +78,19 @@ namespace lorvimex
 
         private void llDelete_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            // After a delete, pressing OK in a still-open panel has no create or update to
-            // perform.
-            this.m_mode = 0;
             DataGridViewRow dr = this.dgView.CurrentRow;
             if (dr != null)
             {
                 object o = dr.Cells["colRegionId"].Value;
-                m_regionId = Convert.ToInt32(o);
                 string sName = dr.Cells["colRegionName"].Value.ToString();
                 DialogResult dres = MessageBox.Show("Delete '" + sName + "'?", "Question",
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (dres == DialogResult.Yes)
                 {
+                    // After a delete, pressing OK in a still-open panel has no create or update to
+                    // perform; a No leaves the panel as it was.
+                    this.m_mode = 0;
+                    m_regionId = Convert.ToInt32(o);
                     // Each change runs under the transaction number returned here. It is committed
                     // only when the call reports success and rolled back otherwise.
                     int nTranNum = m_dm.BeginTrans();
@@ -143,10 +145,12 @@ namespace lorvimex
                 // Setting Text raises TextChanged again, so the handler is detached first to avoid
                 // re-entering itself and attached again afterwards.
                 this.tbRegion.TextChanged -= new EventHandler(tbRegion_TextChanged);
+                int caret = tb.SelectionStart;
                 tb.Text = "";
-                // AppendText leaves the caret at the end, so typing can continue after the
-                // rewrite. For example, "nEW yORK" becomes "New york".
+                // AppendText leaves the caret at the end; it is put back where it was, so typing
+                // continues in place. For example, "nEW yORK" becomes "New york".
                 tb.AppendText(sFirstChar + sTheRest);
+                tb.SelectionStart = caret;
                 this.tbRegion.TextChanged += new EventHandler(tbRegion_TextChanged);
             }
         }

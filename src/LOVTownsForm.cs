@@ -92,6 +92,8 @@ namespace lorvimex
 
         private void llEdit_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
+            if (dgView.CurrentRow == null)
+                return;
             gbActions.Visible = true;
             gbTop.Size = new System.Drawing.Size(gbTop.Width, m_gbTopHeight + gbActions.Height);
             gbActions.Text = m_persistentName + " (edit)";
@@ -109,16 +111,17 @@ namespace lorvimex
 
         private void llDelete_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            m_mode = 0;
             var currRow = dgView.CurrentRow;
             if (currRow != null)
             {
                 Object townId = currRow.Cells["colTownId"].Value;
-                m_townId = Convert.ToInt32(townId);
                 String townName = currRow.Cells["colTownName"].Value.ToString();
                 DialogResult res = MessageBox.Show("Delete '"+townName+"'?", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (res == DialogResult.Yes)
                 {
+                    // A No leaves the panel's mode and city as they were.
+                    m_mode = 0;
+                    m_townId = Convert.ToInt32(townId);
                     // Delete runs in its own transaction. It is committed on success and rolled
                     // back otherwise.
                     int trId = m_dm.BeginTrans();
@@ -174,9 +177,12 @@ namespace lorvimex
                 // Setting Text raises TextChanged again, so the handler is detached to avoid
                 // re-entering itself.
                 tbTown.TextChanged -= tbTown_TextChanged;
+                int caret = tb.SelectionStart;
                 tb.Text = "";
-                // AppendText leaves the caret at the end, so typing continues in place.
+                // AppendText leaves the caret at the end; it is put back where it was, so typing
+                // continues in place.
                 tb.AppendText(res + part);
+                tb.SelectionStart = caret;
                 tbTown.TextChanged += tbTown_TextChanged;
             }
         }

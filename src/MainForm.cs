@@ -96,7 +96,7 @@ namespace lorvimex
 
                 if (GetConnectionData(out user, out pwd, out db, out server, out port))
                 {
-                    m_connMgr = new ConnectionMgr(user, pwd, db, server, Convert.ToInt16(port));
+                    m_connMgr = new ConnectionMgr(user, pwd, db, server, Convert.ToInt32(port));
                     m_sysConn = new SysConn();
 
                     ConnectDB();
@@ -187,6 +187,16 @@ namespace lorvimex
                 if (m_sysConn != null && m_sysConn.IsConnected() && m_sysConn.Logoff(m_connMgr))
                 {
                     toolStripStatusLabel2.Text = "";
+
+                    //
+                    // Disable MyObjects menu
+                    miEditAccount.Enabled = false;
+                    miChangePassword.Enabled = false;
+
+                    miCompPers.Enabled = false;
+                    miWorldMsgs.Enabled = false;
+                    miSearch.Enabled = false;
+                    miBrowseViews.Enabled = false;
                 }
 
                 //
@@ -197,7 +207,8 @@ namespace lorvimex
                 try
                 {
                     this.Cursor = Cursors.WaitCursor;
-                    logged = m_sysConn.Logon(userName, pwd, m_connMgr, m_internalVersionNo);
+                    if (m_sysConn != null)
+                        logged = m_sysConn.Logon(userName, pwd, m_connMgr, m_internalVersionNo);
                 }
                 finally
                 {

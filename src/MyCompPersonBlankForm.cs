@@ -122,7 +122,7 @@ namespace lorvimex
         private void MyCompPersonBlankForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Any close, including Cancel and the close box, rolls back an edit held in the
-            // external transaction.
+            // external transaction; after a commit m_connNo is -1 and nothing is left to undo.
             if ((m_extDM != null) && (m_connNo > -1))
             {
                 m_extDM.Rollback(m_connNo);
@@ -421,6 +421,7 @@ namespace lorvimex
                         if (m_extDM.UpdateCompPers(m_obj, true, m_connNo))
                         {
                             m_extDM.Commit(m_connNo);
+                            m_connNo = -1;
                             ((MyCompPersonGridForm)m_parent).RefreshGrid();
                             Close();
                         }
@@ -461,14 +462,16 @@ namespace lorvimex
             if (m_obj.m_image == null)
                 return;
 
-            // GetTempFileName creates an empty .tmp file. The image is written to the same name
-            // with an extension that matches its decoded format, so the shell picks a suitable
-            // viewer. Any format not listed gets .jpg.
+            // GetTempFileName creates an empty .tmp file, deleted once the name is taken. The image
+            // is written to the same name with an extension that matches its decoded format, so the
+            // shell picks a suitable viewer. Any format not listed gets .jpg.
             string tmpFolderName = Path.GetTempFileName();
 
             MemoryStream ms = new MemoryStream(m_obj.m_image);
             Bitmap bmp = new Bitmap(ms);
             ImageFormat imgFormat = bmp.RawFormat;
+            bmp.Dispose();
+            File.Delete(tmpFolderName);
             if (imgFormat.Equals(ImageFormat.Jpeg))
                 tmpFolderName = Path.ChangeExtension(tmpFolderName, "jpg");
             else

@@ -300,8 +300,10 @@ namespace lorvimex {
 
         private void MyCompPersonGridForm_FormClosing(object sender, FormClosingEventArgs e) {
 
-            Properties.Settings.Default.m_MyCompPersonGridFormHeight = this.Size.Height;
-            Properties.Settings.Default.m_MyCompPersonGridFormWidth  = this.Size.Width;
+            if (WindowState == FormWindowState.Normal) {
+                Properties.Settings.Default.m_MyCompPersonGridFormHeight = this.Size.Height;
+                Properties.Settings.Default.m_MyCompPersonGridFormWidth  = this.Size.Width;
+            }
             Properties.Settings.Default.Save();
         }
 

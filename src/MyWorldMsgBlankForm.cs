@@ -150,7 +150,7 @@ namespace lorvimex
         /// <summary>
         /// This runs on every close, including Cancel and the window's close box. It rolls back the
         /// transaction handed over by SetDataModData, so any unsaved edit made through m_extDM is
-        /// discarded.
+        /// discarded; after a commit m_connNo is -1 and nothing is left to undo.
         /// </summary>
         private void MyWorldMsgBlankForm_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -330,6 +330,7 @@ namespace lorvimex
                                 {
                                     // Commit data module
                                     this.m_extDM.Commit(this.m_connNo);
+                                    this.m_connNo = -1;
 
                                     // Refresh parent dialog
                                     ((MyWorldMsgGridForm)this.m_parent).RefreshGrid();
@@ -748,6 +749,8 @@ namespace lorvimex
             MemoryStream ms = new MemoryStream(imageData.m_image);
             Bitmap img = new Bitmap(ms);
             ImageFormat imf = img.RawFormat;
+            img.Dispose();
+            File.Delete(imageFilePath);
             // The extension is taken from the decoded format so the shell opens the file with the
             // viewer registered for that type. Unknown formats get "jpg".
             if (imf.Equals(ImageFormat.Jpeg))

@@ -167,8 +167,10 @@ namespace lorvimex {
 
         private void MyWorldMsgGridForm_FormClosing(object sender, FormClosingEventArgs e) {
 
-            Properties.Settings.Default.m_MyWorldMsgGridFormHeight = this.Size.Height;
-            Properties.Settings.Default.m_MyWorldMsgGridFormWidth  = this.Size.Width;
+            if (WindowState == FormWindowState.Normal) {
+                Properties.Settings.Default.m_MyWorldMsgGridFormHeight = this.Size.Height;
+                Properties.Settings.Default.m_MyWorldMsgGridFormWidth  = this.Size.Width;
+            }
             Properties.Settings.Default.Save();
         }
 

@@ -338,8 +338,10 @@ namespace lorvimex {
             Size s                   = this.Size;
             w                        = s.Width;
             h                        = s.Height;
-            Properties.Settings.Default.m_SearchGridFormHeight   = h;
-            Properties.Settings.Default.m_SearchGridFormWidth    = w;
+            if (WindowState == FormWindowState.Normal) {
+                Properties.Settings.Default.m_SearchGridFormHeight   = h;
+                Properties.Settings.Default.m_SearchGridFormWidth    = w;
+            }
             Properties.Settings.Default.m_SearchGridFormSplitDist= splitContainer1.SplitterDistance;
             Properties.Settings.Default.Save();
         }

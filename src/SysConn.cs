@@ -187,7 +187,7 @@ namespace lorvimex
                 result = Convert.ToInt16(cmd.Parameters["result"].Value);
                 if (result == 1)
                 {
-                    user.m_userId = Convert.ToInt16(cmd.Parameters["user_id"].Value);
+                    user.m_userId = Convert.ToInt32(cmd.Parameters["user_id"].Value);
                 }
             }
             catch (Exception e)

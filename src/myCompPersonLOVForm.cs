@@ -68,7 +68,8 @@ namespace lorvimex
         }
 
         /// <summary>
-        /// Runs on every close path. It saves outer Size, matching how the constructor restores it.
+        /// Runs on every close path. It saves outer Size, matching how the constructor restores it;
+        /// a minimized or maximized window keeps the size saved before.
         /// </summary>
         private void MyCompPersonLOVForm_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -77,8 +78,11 @@ namespace lorvimex
             Size size = this.Size;
             width = size.Width;
             height = this.Size.Height;
-            lorvimex.Properties.Settings.Default.m_MyCompPersonLOVFormHeight = height;
-            lorvimex.Properties.Settings.Default.m_MyCompPersonLOVFormWidth = width;
+            if (this.WindowState == FormWindowState.Normal)
+            {
+                lorvimex.Properties.Settings.Default.m_MyCompPersonLOVFormHeight = height;
+                lorvimex.Properties.Settings.Default.m_MyCompPersonLOVFormWidth = width;
+            }
             lorvimex.Properties.Settings.Default.Save();
         }
     }

@@ -38,6 +38,11 @@ namespace lorvimex.Tests
                 Assert.False(Ui.Get<ToolStripMenuItem>(main, "miCompPers").Enabled);
             }
             finally { main.Close(); }
+
+            // Unresolved connection data leave the window without a session or connections, as
+            // one whose Load has not run: Log in then only says so.
+            Assert.Equal(new[] { "Information: User is not logged in" },
+                Ui.Run(() => Ui.Click(new MainForm(), "miLogin_Click"), DialogResult.OK, f => f.DialogResult = DialogResult.OK));
         }
 
         [Fact]
@@ -110,8 +115,11 @@ namespace lorvimex.Tests
             ConnectionMgr cm = Db.Connect();
             string name = Db.NewUser(cm);
             List<string> seen = new List<string>();
-            Start(name, "wrong", seen).Close();
+            MainForm main = Start(name, "pw", seen);
+            seen.AddRange(Ui.Run(() => Ui.Click(main, "miLogin_Click"), DialogResult.OK, f => { Ui.Set(f, "tbUserName", name); Ui.Set(f, "tbPwd", "wrong"); f.DialogResult = DialogResult.OK; }));
             Assert.Equal(new[] { "Error: Wrong username or password", "Information: User is not logged in" }, seen);
+            Assert.False(Ui.Get<ToolStripMenuItem>(main, "miCompPers").Enabled);
+            main.Close();
 
             NpgsqlCommand block = new NpgsqlCommand("UPDATE \"DATA-KATALOG\".users SET is_locked = true WHERE user_name = @n", cm.GetConnection(false, -1));
             block.Parameters.AddWithValue("n", name);

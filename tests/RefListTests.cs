@@ -72,6 +72,13 @@ namespace lorvimex.Tests
             f.Show();
             try
             {
+                // A letter typed in the middle of the name stays where it is typed.
+                TextBox tb = Ui.Get<TextBox>(f, box);
+                tb.Text = "nEW yORK";
+                tb.SelectionStart = 3;
+                tb.SelectedText = "s";
+                Assert.Equal(new object[] { "News york", 4 }, new object[] { tb.Text, tb.SelectionStart });
+
                 List<string> seen = Ui.Run(() => { Ui.Click(f, "llCreateNew_LinkClicked"); Ui.Set(f, box, name); Ui.Click(f, "bOK_Click"); });
                 listed(name, true);
                 Names(f, col, name);
