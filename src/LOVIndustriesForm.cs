@@ -51,12 +51,10 @@ namespace lorvimex
 
         private void llEdit_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            if (dgView.CurrentRow == null)
-                return;
-            ShowActions(m_persistentName + " (edit)", 2);
             DataGridViewRow dr = dgView.CurrentRow;
             if (dr != null)
             {
+                ShowActions(m_persistentName + " (edit)", 2);
                 m_industryId = Convert.ToInt32(dr.Cells["colIndustryId"].Value);
                 tbIndustry.Text = dr.Cells["colIndustryName"].Value.ToString();
             }
