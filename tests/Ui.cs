@@ -47,13 +47,14 @@ namespace lorvimex.Tests
         /// <summary>
         /// Runs act while a timer answers what it opens modally: a message box gets answer and is
         /// recorded as "caption: text"; any other dialog goes to onForm, which fills it and presses
-        /// its buttons, and is cancelled when onForm leaves it open (or there is no onForm).
-        /// Returns the message boxes seen.
+        /// its buttons, and is cancelled when onForm leaves it open (or there is no onForm). A dialog
+        /// already open when Run starts (an outer Run's) is left alone. Returns the message boxes seen.
         /// </summary>
         public static List<string> Run(Action act, DialogResult answer = DialogResult.OK, Action<Form> onForm = null)
         {
             List<string> seen = new List<string>();
             List<Form> busy = new List<Form>();
+            foreach (Form f in Application.OpenForms) if (f.Modal && f.Visible) busy.Add(f);
             Timer t = new Timer();
             t.Interval = 50;
             t.Tick += delegate
