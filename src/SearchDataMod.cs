@@ -76,7 +76,7 @@ namespace lorvimex
             {
                 // Create command
                 NpgsqlCommand cmd = new NpgsqlCommand();
-                cmd.CommandText = "\"DATA-KATALOG\".\"Doc_ExecuteSearch\"";
+                cmd.CommandText = m_workSchema + "\"Doc_ExecuteSearch\"";
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Connection = m_connMgr.GetConnection(trans, connNo);
 
@@ -153,7 +153,7 @@ namespace lorvimex
             {
                 // Create command
                 NpgsqlCommand cmd = new NpgsqlCommand();
-                cmd.CommandText = "\"DATA-KATALOG\".\"Doc_SelectSearchRequestList\"";
+                cmd.CommandText = m_workSchema + "\"Doc_SelectSearchRequestList\"";
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Connection = m_connMgr.GetConnection(trans, connNo);
 
@@ -221,7 +221,7 @@ namespace lorvimex
             {
                 // Create command
                 NpgsqlCommand cmd = new NpgsqlCommand();
-                cmd.CommandText = "\"DATA-KATALOG\".\"Doc_SelectCompPersListSrcRes\"";
+                cmd.CommandText = m_workSchema + "\"Doc_SelectCompPersListSrcRes\"";
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Connection = m_connMgr.GetConnection(trans, connNo);
 
@@ -343,7 +343,7 @@ namespace lorvimex
             {
                 // Create command
                 NpgsqlCommand cmd = new NpgsqlCommand();
-                cmd.CommandText = "\"DATA-KATALOG\".\"Doc_SelectWorldMsgListSrcRes\"";
+                cmd.CommandText = m_workSchema + "\"Doc_SelectWorldMsgListSrcRes\"";
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Connection = m_connMgr.GetConnection(trans, connNo);
 
@@ -410,7 +410,7 @@ namespace lorvimex
             {
                 // Create command
                 NpgsqlCommand cmd = new NpgsqlCommand();
-                cmd.CommandText = "\"DATA-KATALOG\".\"Doc_DeleteSearchRequest\"";
+                cmd.CommandText = m_workSchema + "\"Doc_DeleteSearchRequest\"";
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Connection = m_connMgr.GetConnection(trans, connNo);
 
@@ -468,7 +468,7 @@ namespace lorvimex
             {
                 // Create command
                 NpgsqlCommand cmd = new NpgsqlCommand();
-                cmd.CommandText = "\"DATA-KATALOG\".\"Doc_DeleteSearchRequests\"";
+                cmd.CommandText = m_workSchema + "\"Doc_DeleteSearchRequests\"";
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Connection = m_connMgr.GetConnection(trans, connNo);
 
@@ -525,7 +525,7 @@ namespace lorvimex
             {
                 // Create command
                 NpgsqlCommand cmd = new NpgsqlCommand();
-                cmd.CommandText = "\"DATA-KATALOG\".\"Doc_UpdateSearchRequestCallback\"";
+                cmd.CommandText = m_workSchema + "\"Doc_UpdateSearchRequestCallback\"";
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Connection = m_connMgr.GetConnection(trans, connNo);
 

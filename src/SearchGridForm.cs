@@ -29,7 +29,7 @@ namespace lorvimex {
             m_user.m_userId = userId;
             SysUserDataMod dmUser = new SysUserDataMod(m_cMgr);
             dmUser.SelectUser(m_user, 
-                                    /*bool showError=*/ false, 
+                                    /*bool lockRec=*/ false, 
                                     /*bool isTrans=*/   false, 
                                     /*int trIndex=*/    -1);
 
@@ -111,11 +111,11 @@ namespace lorvimex {
             try {
                 Cursor = Cursors.WaitCursor;
 
-                int num = m_dm.SelectSearchRequestList(m_user.m_userId, /*bool showError=*/ false, /*int trIndex=*/ -1, /*bool isTrans=*/ true);
-                m_dm.SelectCompPersListSrcRes(m_user.m_userId, -1, /*bool showError=*/ false, /*int trIndex=*/ -1, /*bool isTrans=*/ false);
-                m_dm.SelectWorldMsgListSrcRes(m_user.m_userId, -1, /*bool showError=*/ false, /*int trIndex=*/ -1, /*bool isTrans=*/ false);
+                int rowsFound = m_dm.SelectSearchRequestList(m_user.m_userId, /*bool isTrans=*/ false, /*int trIndex=*/ -1, /*bool clearDataSet=*/ true);
+                m_dm.SelectCompPersListSrcRes(m_user.m_userId, (int)Enums.CompPersInqListView.each, /*bool isTrans=*/ false, /*int trIndex=*/ -1, /*bool clearDataSet=*/ false);
+                m_dm.SelectWorldMsgListSrcRes(m_user.m_userId, (int)Enums.CompPersInqListView.each, /*bool isTrans=*/ false, /*int trIndex=*/ -1, /*bool clearDataSet=*/ false);
 
-                tssLab1.Text = num.ToString();
+                tssLab1.Text = rowsFound.ToString();
 
                 // Under Mono a detail grid does not follow a reload or a relation made after it was
                 // bound, so the relations are made here and the detail grids bound anew.
@@ -148,15 +148,15 @@ namespace lorvimex {
                 }
 
                 bool ret = dm.SelectCompPers(compPers, 
-                                             /*bool showError=*/ false, 
+                                             /*bool lockRec=*/   false, 
                                              /*bool isTrans=*/   false, 
                                              /*int trIndex=*/    -1);
 
                  if (ret) {
                     MyCompPersonBlankForm form = new MyCompPersonBlankForm(
                                                    m_cMgr,
-                                                   /*int operation*/   0, 
-                                                   /*int returnPlace*/ 4,
+                                                   /*int userId*/   0, 
+                                                   (int)MyCompPersonBlankForm.Modes.VIEW,
                                                    /*object parent*/ this,
                                                    compPers);
 
@@ -183,15 +183,15 @@ namespace lorvimex {
                 }
 
                 bool ret = dm.SelectWorldMsg(worldMsg, 
-                                             /*bool showError=*/ false, 
+                                             /*bool lockRec=*/   false, 
                                              /*bool isTrans=*/   false, 
                                              /*int trIndex=*/    -1);
 
                  if (ret) {
                     MyWorldMsgBlankForm form = new MyWorldMsgBlankForm(
                                                    m_cMgr,
-                                                   /*int operation*/   0,
-                                                   /*int returnPlace*/ 4,
+                                                   /*int userId*/   0,
+                                                   (int)MyWorldMsgBlankForm.Modes.VIEW,
                                                    /*object parent*/ this,
                                                    worldMsg);
 
@@ -241,8 +241,7 @@ namespace lorvimex {
                 
             // A user id of 0 skips the bulk delete and its question entirely.
             if (m_user.m_userId != 0) {
-                DialogResult res;
-                res =  MessageBox.Show("Delete objects?", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+                DialogResult res = MessageBox.Show("Delete objects?", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
 
                 if (res == DialogResult.Yes) {
 
@@ -334,13 +333,9 @@ namespace lorvimex {
         /// </summary>
         private void SearchGridForm_FormClosing(object sender, FormClosingEventArgs e) {
 
-            int w, h;
-            Size s                   = this.Size;
-            w                        = s.Width;
-            h                        = s.Height;
             if (WindowState == FormWindowState.Normal) {
-                Properties.Settings.Default.m_SearchGridFormHeight   = h;
-                Properties.Settings.Default.m_SearchGridFormWidth    = w;
+                Properties.Settings.Default.m_SearchGridFormHeight   = this.Size.Height;
+                Properties.Settings.Default.m_SearchGridFormWidth    = this.Size.Width;
             }
             Properties.Settings.Default.m_SearchGridFormSplitDist= splitContainer1.SplitterDistance;
             Properties.Settings.Default.Save();
