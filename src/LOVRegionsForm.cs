@@ -69,8 +69,8 @@ namespace lorvimex
             DataGridViewRow dr = this.dgView.CurrentRow;
             if (dr != null)
             {
-                object o = dr.Cells["colRegionId"].Value;
-                m_regionId = Convert.ToInt32(o);
+                object regionId = dr.Cells["colRegionId"].Value;
+                m_regionId = Convert.ToInt32(regionId);
                 string sName = dr.Cells["colRegionName"].Value.ToString();
                 this.tbRegion.Text = sName;
             }
@@ -81,7 +81,7 @@ namespace lorvimex
             DataGridViewRow dr = this.dgView.CurrentRow;
             if (dr != null)
             {
-                object o = dr.Cells["colRegionId"].Value;
+                object regionId = dr.Cells["colRegionId"].Value;
                 string sName = dr.Cells["colRegionName"].Value.ToString();
                 DialogResult dres = MessageBox.Show("Delete '" + sName + "'?", "Question",
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -90,7 +90,7 @@ namespace lorvimex
                     // After a delete, pressing OK in a still-open panel has no create or update to
                     // perform; a No leaves the panel as it was.
                     this.m_mode = 0;
-                    m_regionId = Convert.ToInt32(o);
+                    m_regionId = Convert.ToInt32(regionId);
                     // Each change runs under the transaction number returned here. It is committed
                     // only when the call reports success and rolled back otherwise.
                     int nTranNum = m_dm.BeginTrans();
@@ -211,8 +211,8 @@ namespace lorvimex
             DataGridViewRow dr = this.dgView.CurrentRow;
             if (dr != null)
             {
-                object o = dr.Cells["colRegionId"].Value;
-                m_regionId = Convert.ToInt32(o);
+                object regionId = dr.Cells["colRegionId"].Value;
+                m_regionId = Convert.ToInt32(regionId);
                 m_regionName = dr.Cells["colRegionName"].Value.ToString();
                 // Setting DialogResult closes the form when it is shown modally. The caller then
                 // reads GetRegionId and GetRegionName.

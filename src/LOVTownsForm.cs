@@ -167,11 +167,11 @@ namespace lorvimex
             String text = tb.Text;
             if (text.Length > 0)
             {
-                String res = text.Substring(0, 1).ToUpper();
-                String part = "";
+                String firstChar = text.Substring(0, 1).ToUpper();
+                String rest = "";
                 if (text.Length > 1)
                 {
-                    part = text.Substring(1).ToLower();
+                    rest = text.Substring(1).ToLower();
                 }
 
                 // Setting Text raises TextChanged again, so the handler is detached to avoid
@@ -181,7 +181,7 @@ namespace lorvimex
                 tb.Text = "";
                 // AppendText leaves the caret at the end; it is put back where it was, so typing
                 // continues in place.
-                tb.AppendText(res + part);
+                tb.AppendText(firstChar + rest);
                 tb.SelectionStart = caret;
                 tbTown.TextChanged += tbTown_TextChanged;
             }

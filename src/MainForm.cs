@@ -30,12 +30,12 @@ namespace lorvimex
             // Get connection data from the resolving service
             try
             {
-                ResolveConnDataReference.ResolveConnDataSoapClient w = new ResolveConnDataReference.ResolveConnDataSoapClient();
-                string initStr = w.GetInitString();
+                ResolveConnDataReference.ResolveConnDataSoapClient client = new ResolveConnDataReference.ResolveConnDataSoapClient();
+                string initStr = client.GetInitString();
                 string hashStr = "";
                 if (GetHashCode(initStr, out hashStr))
                 {
-                    bRes = w.GetConnectionData(initStr, hashStr, out user, out pwd, out db, out server, out port);
+                    bRes = client.GetConnectionData(initStr, hashStr, out user, out pwd, out db, out server, out port);
                 }
             }
             catch (Exception ex)
@@ -235,8 +235,8 @@ namespace lorvimex
                     Properties.Settings.Default.m_lastUserName = userName;
                     Properties.Settings.Default.Save();
 
-                    m_connMgr.SetUserName(userName.ToString());
-                    toolStripStatusLabel2.Text = "user: " + userName.ToString();
+                    m_connMgr.SetUserName(userName);
+                    toolStripStatusLabel2.Text = "user: " + userName;
 
                     //
                     // Enable MyObjects menu
@@ -333,7 +333,7 @@ namespace lorvimex
         {
             
             CreateAccountForm dlg = new CreateAccountForm(m_connMgr);
-            DialogResult dr = dlg.ShowDialog();
+            dlg.ShowDialog();
         }
 
         private void miChangePassword_Click(object sender, EventArgs e)
@@ -355,21 +355,21 @@ namespace lorvimex
                 sysUser.m_userId = m_sysConn.GetUser().m_userId;
 
             SysUserDataMod modSysUser = new SysUserDataMod(m_connMgr);
-            int TRN_ID = modSysUser.BeginTrans();
+            int trId = modSysUser.BeginTrans();
 
-            if (modSysUser.SelectUser(sysUser, true, true, TRN_ID))
+            if (modSysUser.SelectUser(sysUser, true, true, trId))
             {
-                EditAccountForm dlg = new EditAccountForm(modSysUser, sysUser, TRN_ID);
+                EditAccountForm dlg = new EditAccountForm(modSysUser, sysUser, trId);
                 DialogResult dr = dlg.ShowDialog();
 
                 if (dr == DialogResult.OK)
-                    modSysUser.Commit(TRN_ID);
+                    modSysUser.Commit(trId);
                 else
-                    modSysUser.Rollback(TRN_ID);
+                    modSysUser.Rollback(trId);
             }
             else
             {
-                modSysUser.Rollback(TRN_ID);
+                modSysUser.Rollback(trId);
             }
         }
 
@@ -450,8 +450,8 @@ namespace lorvimex
 
         private void miAbout_Click(object sender, EventArgs e)
         {
-            AboutForm a = new AboutForm();
-            a.ShowDialog();
+            AboutForm dlg = new AboutForm();
+            dlg.ShowDialog();
         }
     }
 }

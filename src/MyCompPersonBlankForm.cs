@@ -81,8 +81,8 @@ namespace lorvimex
                     break;
                 case Modes.VIEW:
                     ShowData();
-                    CommonMod cl = new CommonMod();
-                    cl.MakeReadOnly(Controls, false);
+                    CommonMod cMod = new CommonMod();
+                    cMod.MakeReadOnly(Controls, false);
                     break;
                 case Modes.EDIT:
                     ShowData();
@@ -302,8 +302,8 @@ namespace lorvimex
                     // Check if larger than allowed then squeeze.
                     if (rawImage.Length > maxSize)
                     {
-                        CommonMod cl = new CommonMod();
-                        rawImage = cl.ResizeImage(fileName, maxSize);
+                        CommonMod cMod = new CommonMod();
+                        rawImage = cMod.ResizeImage(fileName, maxSize);
                     }
 
                     m_obj.m_image = new byte[rawImage.Length];
@@ -465,33 +465,33 @@ namespace lorvimex
             // GetTempFileName creates an empty .tmp file, deleted once the name is taken. The image
             // is written to the same name with an extension that matches its decoded format, so the
             // shell picks a suitable viewer. Any format not listed gets .jpg.
-            string tmpFolderName = Path.GetTempFileName();
+            string tmpFileName = Path.GetTempFileName();
 
             MemoryStream ms = new MemoryStream(m_obj.m_image);
             Bitmap bmp = new Bitmap(ms);
             ImageFormat imgFormat = bmp.RawFormat;
             bmp.Dispose();
-            File.Delete(tmpFolderName);
+            File.Delete(tmpFileName);
             if (imgFormat.Equals(ImageFormat.Jpeg))
-                tmpFolderName = Path.ChangeExtension(tmpFolderName, "jpg");
+                tmpFileName = Path.ChangeExtension(tmpFileName, "jpg");
             else
                 if (imgFormat.Equals(ImageFormat.Bmp))
-                    tmpFolderName = Path.ChangeExtension(tmpFolderName, "bmp");
+                    tmpFileName = Path.ChangeExtension(tmpFileName, "bmp");
                 else
                     if (imgFormat.Equals(ImageFormat.Gif))
-                        tmpFolderName = Path.ChangeExtension(tmpFolderName, "gif");
+                        tmpFileName = Path.ChangeExtension(tmpFileName, "gif");
                     else
                         if (imgFormat.Equals(ImageFormat.Tiff))
-                            tmpFolderName = Path.ChangeExtension(tmpFolderName, "tiff");
+                            tmpFileName = Path.ChangeExtension(tmpFileName, "tiff");
                         else
                             if (imgFormat.Equals(ImageFormat.Png))
-                                tmpFolderName = Path.ChangeExtension(tmpFolderName, "png");
+                                tmpFileName = Path.ChangeExtension(tmpFileName, "png");
                             else
-                                tmpFolderName = Path.ChangeExtension(tmpFolderName, "jpg");
+                                tmpFileName = Path.ChangeExtension(tmpFileName, "jpg");
 
-            File.WriteAllBytes(tmpFolderName, ms.ToArray());
+            File.WriteAllBytes(tmpFileName, ms.ToArray());
             // A showCmd of 1 opens the viewer window in its normal size.
-            ShellExecute(0, "open", tmpFolderName, string.Empty, string.Empty, 1);
+            ShellExecute(0, "open", tmpFileName, string.Empty, string.Empty, 1);
         }
         #endregion //Events
 

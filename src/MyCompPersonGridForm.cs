@@ -51,20 +51,20 @@ namespace lorvimex {
 
                 int isActive = m_activeFilter[cbActive.SelectedIndex];
                 int type     = m_typeFilter[cbType.SelectedIndex];
-                int num;
+                int rowsFound;
 
                 if (m_industryStdId != 0 || m_industryId != 0) {
-                    num = m_dm.SelectCompPersListGeoInd(m_userId, isActive, type, m_countryId, m_regionId, m_townId, m_industryStdId, m_industryId, false, -1);
+                    rowsFound = m_dm.SelectCompPersListGeoInd(m_userId, isActive, type, m_countryId, m_regionId, m_townId, m_industryStdId, m_industryId, false, -1);
                 } else if (type != -1 || m_countryId != 0 || m_regionId != 0 || m_townId != 0) {
-                    num = m_dm.SelectCompPersListGeo(m_userId, isActive, type, m_countryId, m_regionId, m_townId, false, -1);
+                    rowsFound = m_dm.SelectCompPersListGeo(m_userId, isActive, type, m_countryId, m_regionId, m_townId, false, -1);
                 } else {
-                    num = m_dm.SelectCompPersList(m_userId, isActive, false, -1);
+                    rowsFound = m_dm.SelectCompPersList(m_userId, isActive, false, -1);
                 }
 
                 if (dgView.DataSource == null && m_dm.m_dsData.Tables.Count > 0) {
                     dgView.DataSource = m_dm.m_dsData.Tables[0];
                 }
-                tssLab1.Text = num.ToString();
+                tssLab1.Text = rowsFound.ToString();
 
             } finally {
                 Cursor = Cursors.Default;

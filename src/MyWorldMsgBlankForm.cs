@@ -428,10 +428,10 @@ namespace lorvimex
         /// </summary>
         private void lueOffer_ProcessNewValue(object sender, DevExpress.XtraEditors.Controls.ProcessNewValueEventArgs e)
         {
-            LookUpEdit luer = (LookUpEdit)sender;
+            LookUpEdit lue = (LookUpEdit)sender;
 
             // Add value to table
-            DataTable dt = (DataTable)luer.Properties.DataSource;
+            DataTable dt = (DataTable)lue.Properties.DataSource;
             DataRow row = dt.NewRow();
             row[0] = 0; // id
             row[1] = e.DisplayValue.ToString(); // value
@@ -441,10 +441,10 @@ namespace lorvimex
 
         private void lueLookFor_ProcessNewValue(object sender, DevExpress.XtraEditors.Controls.ProcessNewValueEventArgs e)
         {
-            LookUpEdit luer = (LookUpEdit)sender;
+            LookUpEdit lue = (LookUpEdit)sender;
 
             // Add value to table
-            DataTable dt = (DataTable)luer.Properties.DataSource;
+            DataTable dt = (DataTable)lue.Properties.DataSource;
             DataRow row = dt.NewRow();
             row[0] = 0; // id
             row[1] = e.DisplayValue.ToString(); // value
@@ -458,12 +458,12 @@ namespace lorvimex
             {
                 this.Cursor = Cursors.WaitCursor;
 
-                CompPersDataMod extDM = new CompPersDataMod(this.m_cMgr);
+                CompPersDataMod dm = new CompPersDataMod(this.m_cMgr);
                 CompPers obj = new CompPers();
                 obj.m_compPersId = this.m_obj.m_customerId;
                 // The customer form opens only if SelectCompPers returns true for the current
                 // customer ID.
-                if (extDM.SelectCompPers(obj, false, false, -1))
+                if (dm.SelectCompPers(obj, false, false, -1))
                 {
                     MyCompPersonBlankForm frm = new MyCompPersonBlankForm(this.m_cMgr, this.m_userId, (int)MyCompPersonBlankForm.Modes.VIEW, this, obj);
                     frm.ShowDialog();

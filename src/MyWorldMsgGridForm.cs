@@ -37,12 +37,12 @@ namespace lorvimex {
             try {
                 Cursor = Cursors.WaitCursor;
 
-                int num = m_dm.SelectWorldMsgList(m_userId, m_activeFilter[cbActive.SelectedIndex], false, -1);
+                int rowsFound = m_dm.SelectWorldMsgList(m_userId, m_activeFilter[cbActive.SelectedIndex], false, -1);
 
                 if (dgView.DataSource == null && m_dm.m_dsData.Tables.Count > 0) {
                     dgView.DataSource = m_dm.m_dsData.Tables[0];
                 }
-                tssLab1.Text = num.ToString();
+                tssLab1.Text = rowsFound.ToString();
 
             } finally {
                 Cursor = Cursors.Default;

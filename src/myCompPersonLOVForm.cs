@@ -2,8 +2,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using System.ServiceModel;
-using System.ServiceModel.Channels;
 #endregion
 
 namespace lorvimex
@@ -50,7 +48,7 @@ namespace lorvimex
             {
                 object value = row.Cells["colCompPersId"].Value;
                 m_obj.m_compPersId = Convert.ToInt32(value);
-                if (m_dm.SelectCompPers(m_obj, false, false, -1) == true)
+                if (m_dm.SelectCompPers(m_obj, false, false, -1))
                 {
                     // Setting DialogResult closes a modal dialog, and only after the full record
                     // loaded. On failure it stays open.
