@@ -608,7 +608,7 @@ namespace lorvimex
 				myPar26.Direction = ParameterDirection.Output;
 				myCmd.Parameters.Add(myPar26);
 
-				int ret01 = myCmd.ExecuteNonQuery();
+				myCmd.ExecuteNonQuery();
 				// The status comes from the "result" output parameter, not from the
 				// ExecuteNonQuery count.
 				int res = Convert.ToInt16(myCmd.Parameters["result"].Value);

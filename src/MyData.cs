@@ -146,7 +146,7 @@ namespace lorvimex
         {
             m_addr = "";
             m_compPersId = 0;
-            m_countryId = 0; ;
+            m_countryId = 0;
             m_countryName = "";
 
             m_userId = 0;

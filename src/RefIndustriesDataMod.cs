@@ -303,12 +303,12 @@ namespace lorvimex
                 p1.Value = industryId;
                 cmd.Parameters.Add(p1);
                 
-                NpgsqlParameter p3 = new NpgsqlParameter();
-                p3.NpgsqlDbType = NpgsqlDbType.Integer;
-                p3.ParameterName = "user_id";
-                p3.Direction = ParameterDirection.Input;
-                p3.Value = userId;
-                cmd.Parameters.Add(p3);
+                NpgsqlParameter p2 = new NpgsqlParameter();
+                p2.NpgsqlDbType = NpgsqlDbType.Integer;
+                p2.ParameterName = "user_id";
+                p2.Direction = ParameterDirection.Input;
+                p2.Value = userId;
+                cmd.Parameters.Add(p2);
 
                 Int16 returnCode = Convert.ToInt16(cmd.ExecuteScalar());
 

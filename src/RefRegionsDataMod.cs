@@ -59,7 +59,7 @@ namespace lorvimex
 
         #endregion
 
-        #region Ref_Regions加工
+        #region Ref_Regions
 
         /// <summary>
         /// Returns the number of rows loaded into m_dsData. It also returns 0 on any error, after
@@ -79,14 +79,14 @@ namespace lorvimex
                 paramInCountryId.NpgsqlDbType = NpgsqlDbType.Integer;
                 paramInCountryId.ParameterName = "country_id";
                 paramInCountryId.Direction = ParameterDirection.Input;
-                paramInCountryId.Value = (Int32)countryId;
+                paramInCountryId.Value = countryId;
                 cmd.Parameters.Add(paramInCountryId);
 
                 NpgsqlParameter paramInUserId = new NpgsqlParameter();
                 paramInUserId.NpgsqlDbType = NpgsqlDbType.Integer;
                 paramInUserId.ParameterName = "user_id";
                 paramInUserId.Direction = ParameterDirection.Input;
-                paramInUserId.Value = (Int32)userId;
+                paramInUserId.Value = userId;
                 cmd.Parameters.Add(paramInUserId);
 
 
@@ -135,7 +135,7 @@ namespace lorvimex
                 paramInName.Value = DBNull.Value;
                 if (regionName.Length > 0)
                 {
-                    paramInName.Value = (string)regionName;
+                    paramInName.Value = regionName;
                 }
                 cmd.Parameters.Add(paramInName);
 
@@ -144,14 +144,14 @@ namespace lorvimex
                 paramInCountryId.NpgsqlDbType = NpgsqlDbType.Integer;
                 paramInCountryId.ParameterName = "country_id";
                 paramInCountryId.Direction = ParameterDirection.Input;
-                paramInCountryId.Value = (Int32)countryId;
+                paramInCountryId.Value = countryId;
                 cmd.Parameters.Add(paramInCountryId);
 
                 NpgsqlParameter paramInUserId = new NpgsqlParameter();
                 paramInUserId.NpgsqlDbType = NpgsqlDbType.Integer;
                 paramInUserId.ParameterName = "user_id";
                 paramInUserId.Direction = ParameterDirection.Input;
-                paramInUserId.Value = (Int32)userId;
+                paramInUserId.Value = userId;
                 cmd.Parameters.Add(paramInUserId);
 
 
@@ -159,7 +159,7 @@ namespace lorvimex
                 // makes Convert throw, which is then reported as an error.
                 Int16 ret = Convert.ToInt16(cmd.ExecuteScalar());
 
-                if (ret == (-2))
+                if (ret == -2)
                 {
                     throw new Exception("Such name already exists");
                 }
@@ -194,7 +194,7 @@ namespace lorvimex
                 paramInId.NpgsqlDbType = NpgsqlDbType.Integer;
                 paramInId.ParameterName = "region_id";
                 paramInId.Direction = ParameterDirection.Input;
-                paramInId.Value = (Int32)regionId;
+                paramInId.Value = regionId;
                 cmd.Parameters.Add(paramInId);
 
                 NpgsqlParameter paramInName = new NpgsqlParameter();
@@ -205,7 +205,7 @@ namespace lorvimex
                 paramInName.Value = DBNull.Value;
                 if (regionName.Length > 0)
                 {
-                    paramInName.Value = (string)regionName;
+                    paramInName.Value = regionName;
                 }
                 cmd.Parameters.Add(paramInName);
 
@@ -213,13 +213,13 @@ namespace lorvimex
                 paramInUserId.NpgsqlDbType = NpgsqlDbType.Integer;
                 paramInUserId.ParameterName = "user_id";
                 paramInUserId.Direction = ParameterDirection.Input;
-                paramInUserId.Value = (Int32)userId;
+                paramInUserId.Value = userId;
                 cmd.Parameters.Add(paramInUserId);
 
 
                 Int16 ret = Convert.ToInt16(cmd.ExecuteScalar());
 
-                if (ret == (-2))
+                if (ret == -2)
                 {
                     throw new Exception("Such name already exists");
                 }
@@ -255,19 +255,19 @@ namespace lorvimex
                 paramInId.NpgsqlDbType = NpgsqlDbType.Integer;
                 paramInId.ParameterName = "region_id";
                 paramInId.Direction = ParameterDirection.Input;
-                paramInId.Value = (Int32)regionId;
+                paramInId.Value = regionId;
                 cmd.Parameters.Add(paramInId);
 
                 NpgsqlParameter paramInUserId = new NpgsqlParameter();
                 paramInUserId.NpgsqlDbType = NpgsqlDbType.Integer;
                 paramInUserId.ParameterName = "user_id";
                 paramInUserId.Direction = ParameterDirection.Input;
-                paramInUserId.Value = (Int32)userId;
+                paramInUserId.Value = userId;
                 cmd.Parameters.Add(paramInUserId);
 
                 Int16 ret = Convert.ToInt16(cmd.ExecuteScalar());
 
-                if (ret == (-2))
+                if (ret == -2)
                 {
                     throw new Exception("Such name already exists");
                 }
@@ -276,7 +276,7 @@ namespace lorvimex
             }
             catch (PostgresException e)
             {
-                //外部キー制約によるもの
+                // SQLSTATE 23503 is a foreign key violation: the region is still referenced by linked records.
                 if (e.Code == "23503")
                 {
                     MessageBox.Show("Child records?", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);

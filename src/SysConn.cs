@@ -54,10 +54,10 @@ namespace lorvimex
 
             // trans is true and connNo comes from BeginTrans2, so the session row is written on
             // that transaction's connection. The Commit or Rollback below then covers it.
-            bool result0 = OpenSession(connMgr, userName, sessionId, true, connNo);
+            bool sessionOpened = OpenSession(connMgr, userName, sessionId, true, connNo);
 
             // commit transaction
-            if (result0)
+            if (sessionOpened)
             {
                 // The session id and connected flag are only taken on success. A failed open
                 // leaves the previous m_sessionId and m_isConnected unchanged.
@@ -71,7 +71,7 @@ namespace lorvimex
                 connMgr.Rollback(connNo);
             }
 
-            if (!result0)
+            if (!sessionOpened)
             {
                 return 0;
             }
@@ -143,17 +143,17 @@ namespace lorvimex
                 cmd.Parameters.Add(user_name);
 
                 /* pwd IN(V) */
-                NpgsqlParameter pwd0 = new NpgsqlParameter();
-                pwd0.NpgsqlDbType = NpgsqlTypes.NpgsqlDbType.Varchar;
-                pwd0.ParameterName = "pwd";
-                pwd0.Direction = ParameterDirection.Input;
+                NpgsqlParameter pwdParam = new NpgsqlParameter();
+                pwdParam.NpgsqlDbType = NpgsqlTypes.NpgsqlDbType.Varchar;
+                pwdParam.ParameterName = "pwd";
+                pwdParam.Direction = ParameterDirection.Input;
                 // The same empty-string rule applies to the password.
-                pwd0.Value = DBNull.Value;
+                pwdParam.Value = DBNull.Value;
                 if (pwd.Length > 0)
                 {
-                    pwd0.Value = pwd;
+                    pwdParam.Value = pwd;
                 }
-                cmd.Parameters.Add(pwd0);
+                cmd.Parameters.Add(pwdParam);
 
                 /* internal_version_no IN(V) */
                 NpgsqlParameter internal_version_no = new NpgsqlParameter();
@@ -173,11 +173,11 @@ namespace lorvimex
                 cmd.Parameters.Add(user_id);
 
                 /* result OUT */
-                NpgsqlParameter result0 = new NpgsqlParameter();
-                result0.NpgsqlDbType = NpgsqlTypes.NpgsqlDbType.Integer;
-                result0.ParameterName = "result";
-                result0.Direction = ParameterDirection.Output;
-                cmd.Parameters.Add(result0);
+                NpgsqlParameter resultParam = new NpgsqlParameter();
+                resultParam.NpgsqlDbType = NpgsqlTypes.NpgsqlDbType.Integer;
+                resultParam.ParameterName = "result";
+                resultParam.Direction = ParameterDirection.Output;
+                cmd.Parameters.Add(resultParam);
 
                 /* Execute command */
                 cmd.ExecuteNonQuery();
@@ -307,11 +307,11 @@ namespace lorvimex
                 cmd.Parameters.Add(session_id);
 
                 /* result OUT */
-                NpgsqlParameter result0 = new NpgsqlParameter();
-                result0.NpgsqlDbType = NpgsqlTypes.NpgsqlDbType.Integer;
-                result0.ParameterName = "result";
-                result0.Direction = ParameterDirection.Output;
-                cmd.Parameters.Add(result0);
+                NpgsqlParameter resultParam = new NpgsqlParameter();
+                resultParam.NpgsqlDbType = NpgsqlTypes.NpgsqlDbType.Integer;
+                resultParam.ParameterName = "result";
+                resultParam.Direction = ParameterDirection.Output;
+                cmd.Parameters.Add(resultParam);
 
                 /* Execute command */
                 cmd.ExecuteNonQuery();

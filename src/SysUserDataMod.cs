@@ -1,7 +1,6 @@
 using System;
 using NpgsqlTypes;
 using Npgsql;
-using System.Text;
 using System.Data;
 using System.Windows.Forms;
 
@@ -73,10 +72,10 @@ namespace lorvimex
 
             try
             {             
-                NpgsqlCommand   cmd1 = new NpgsqlCommand();
-                cmd1.CommandText = m_workSchema + "\"Sys_CreateNewUser\"";
-                cmd1.CommandType = CommandType.StoredProcedure;  
-                cmd1.Connection  = m_connMgr.GetConnection( trans, connNo );
+                NpgsqlCommand   cmd = new NpgsqlCommand();
+                cmd.CommandText = m_workSchema + "\"Sys_CreateNewUser\"";
+                cmd.CommandType = CommandType.StoredProcedure;  
+                cmd.Connection  = m_connMgr.GetConnection( trans, connNo );
     
                 NpgsqlParameter param = new NpgsqlParameter();            
                 param.NpgsqlDbType = NpgsqlDbType.Varchar;
@@ -89,7 +88,7 @@ namespace lorvimex
                 if( user.m_userName.Length > 0 )
                     param.Value = user.m_userName;
 
-                cmd1.Parameters.Add( param );
+                cmd.Parameters.Add( param );
 
                 param = new NpgsqlParameter();            
                 param.NpgsqlDbType = NpgsqlDbType.Varchar;
@@ -100,7 +99,7 @@ namespace lorvimex
                 if( user.m_pwd.Length > 0 )
                     param.Value = user.m_pwd;
 
-                cmd1.Parameters.Add( param );
+                cmd.Parameters.Add( param );
 
                 param = new NpgsqlParameter();            
                 param.NpgsqlDbType = NpgsqlDbType.Varchar;
@@ -111,7 +110,7 @@ namespace lorvimex
                 if( user.m_email.Length > 0 )
                     param.Value = user.m_email;
 
-                cmd1.Parameters.Add( param );
+                cmd.Parameters.Add( param );
 
                 param = new NpgsqlParameter();            
                 param.NpgsqlDbType = NpgsqlDbType.Varchar;
@@ -122,11 +121,11 @@ namespace lorvimex
                 if( user.m_note.Length > 0 )
                     param.Value = user.m_note;
 
-                cmd1.Parameters.Add( param ); 
+                cmd.Parameters.Add( param ); 
     
-                // Convert.ToInt16 throws OverflowException on results outside -32768..32767, and
-                // on a null or DBNull scalar.
-                int result = Convert.ToInt16( cmd1.ExecuteScalar() );
+                // Convert.ToInt16 throws OverflowException on results outside -32768..32767 and
+                // InvalidCastException on a DBNull scalar; a null scalar gives 0.
+                int result = Convert.ToInt16( cmd.ExecuteScalar() );
                 
                 if( result == -2 )
                 {
@@ -317,17 +316,17 @@ namespace lorvimex
 
             try
             {             
-                NpgsqlCommand   cmd1 = new NpgsqlCommand();
-                cmd1.CommandText = m_workSchema + "\"Sys_UpdateUser\"";
-                cmd1.CommandType = CommandType.StoredProcedure;  
-                cmd1.Connection  = m_connMgr.GetConnection( trans, connNo );
+                NpgsqlCommand   cmd = new NpgsqlCommand();
+                cmd.CommandText = m_workSchema + "\"Sys_UpdateUser\"";
+                cmd.CommandType = CommandType.StoredProcedure;  
+                cmd.Connection  = m_connMgr.GetConnection( trans, connNo );
     
                 NpgsqlParameter param = new NpgsqlParameter();            
                 param.NpgsqlDbType = NpgsqlDbType.Integer;
                 param.ParameterName = "user_id";
                 param.Direction = ParameterDirection.Input;              
                 param.Value = user.m_userId;
-                cmd1.Parameters.Add( param ); 
+                cmd.Parameters.Add( param ); 
 
                 param = new NpgsqlParameter();            
                 param.NpgsqlDbType = NpgsqlDbType.Varchar;
@@ -338,7 +337,7 @@ namespace lorvimex
                 if( user.m_userName.Length > 0 )
                     param.Value = user.m_userName;
 
-                cmd1.Parameters.Add( param );
+                cmd.Parameters.Add( param );
 
                 param = new NpgsqlParameter();            
                 param.NpgsqlDbType = NpgsqlDbType.Varchar;
@@ -349,7 +348,7 @@ namespace lorvimex
                 if( user.m_email.Length > 0 )
                     param.Value = user.m_email;
 
-                cmd1.Parameters.Add( param );
+                cmd.Parameters.Add( param );
 
                 param = new NpgsqlParameter();            
                 param.NpgsqlDbType = NpgsqlDbType.Varchar;
@@ -360,9 +359,9 @@ namespace lorvimex
                 if( user.m_note.Length > 0 )
                     param.Value = user.m_note;
 
-                cmd1.Parameters.Add( param ); 
+                cmd.Parameters.Add( param ); 
     
-                int result = Convert.ToInt16( cmd1.ExecuteScalar() );
+                int result = Convert.ToInt16( cmd.ExecuteScalar() );
                 
                 if( result == -2 )
                 {
@@ -396,10 +395,7 @@ namespace lorvimex
             try
             {             
                 NpgsqlCommand   cmd = new NpgsqlCommand();
-                StringBuilder   sb = new StringBuilder();
-                sb.Append( m_workSchema + "\"Sys_ChangeUserPwd\"" );
-
-                cmd.CommandText = sb.ToString();
+                cmd.CommandText = m_workSchema + "\"Sys_ChangeUserPwd\"";
                 cmd.CommandType = CommandType.StoredProcedure;  
                 cmd.Connection  = m_connMgr.GetConnection( trans, connNo );
     
@@ -481,20 +477,20 @@ namespace lorvimex
 
 
 
-                int i = 0;
+                int matchMode = 0;
 
                 // Both strings must be non-null, because Length is read before the command runs.
                 if( userName.Length > 0 && email.Length > 0 )
-                    i = 1;
+                    matchMode = 1;
  
                 if( userName.Length == 0 && email.Length > 0 )
-                    i = 2;
+                    matchMode = 2;
 
                 param = new NpgsqlParameter();            
                 param.NpgsqlDbType = NpgsqlDbType.Integer;
                 param.ParameterName = "i";
                 param.Direction = ParameterDirection.Input;              
-                param.Value = i;
+                param.Value = matchMode;
                 cmd.Parameters.Add( param );
 
                 int result = Convert.ToInt16( cmd.ExecuteScalar() );

@@ -862,7 +862,7 @@ namespace lorvimex
 
         //-----------------------------------------------
 
-        #region пїЅпїЅпїЅпїЅпїЅ
+        #region Offer/look-for list
 
       public int SelectOfferLookForList(
             int fltType,
@@ -1012,9 +1012,9 @@ namespace lorvimex
 
         //-------------------------------------------------------
 
-        public bool GetMaxUploadImageSize(out int i)
+        public bool GetMaxUploadImageSize(out int maxSize)
         {
-            i = 0;
+            maxSize = 0;
 
             bool result = false;
 
@@ -1028,7 +1028,7 @@ namespace lorvimex
                 // No parameters are added, so the procedure must take none.
                 cmd.Connection = m_connMgr.GetConnection(false, -1);
 
-                i = Convert.ToInt32(cmd.ExecuteScalar());
+                maxSize = Convert.ToInt32(cmd.ExecuteScalar());
 
                
                 result = true;
