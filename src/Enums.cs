@@ -3,7 +3,7 @@ namespace lorvimex
     public class Enums
     {
         /// <summary>
-        /// Which companies and persons a list shows; the value is passed as flt_is_active.
+        /// Which companies and persons or world messages a list shows; the value is passed as flt_is_active.
         /// </summary>
         public enum CompPersInqListView
         {

@@ -67,7 +67,7 @@ namespace lorvimex
         /// </summary>
         public int m_userId;
         /// <summary>
-        /// user name
+        /// company or person name
         /// </summary>
         public string m_name;
         /// <summary>

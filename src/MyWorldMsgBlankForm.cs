@@ -163,7 +163,7 @@ namespace lorvimex
 
         private void llabLoadText_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            // Challenge Open File Dialog
+            // Show Open File Dialog
             DialogResult res = this.ofdText.ShowDialog();
             if (res == DialogResult.OK)
             {
@@ -477,7 +477,7 @@ namespace lorvimex
 
         private void llabLoadImage_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            // Challenge Open File Dialog
+            // Show Open File Dialog
             DialogResult res = this.ofdImage.ShowDialog();
             if (res == DialogResult.OK)
             {

@@ -160,7 +160,7 @@ namespace lorvimex
                 short resExec = Convert.ToInt16(cmd.ExecuteScalar());
                 // A duplicate is turned into an exception so it reaches the same message box as
                 // other failures.
-                if (resExec == -2) //Если возвращет "-2" - значит в БД уже есть элемент с такой фамилией
+                if (resExec == -2) //Если возвращает "-2" - значит в БД уже есть элемент с таким названием
                 {
                     throw new Exception("Such name already exists");
                 }
@@ -223,7 +223,7 @@ namespace lorvimex
                 //
                 short resExec = Convert.ToInt16(cmd.ExecuteScalar());
                 // Renaming to a name that is already used gives -2 and is reported as a duplicate.
-                if (resExec == -2) //Если возвращет "-2" - значит в БД уже есть элемент с такой фамилией
+                if (resExec == -2) //Если возвращает "-2" - значит в БД уже есть элемент с таким названием
                 {
                     throw new Exception("Such name already exists");
                 }
@@ -271,7 +271,7 @@ namespace lorvimex
                 cmd.Parameters.Add(inputParameter2);
                 //
                 short resExec = Convert.ToInt16(cmd.ExecuteScalar());
-                if (resExec == -2) //Если возвращет "-2" - значит в БД уже есть элемент с такой фамилией
+                if (resExec == -2) //Если возвращает "-2" - значит в БД уже есть элемент с таким названием
                 {
                     throw new Exception("Such name already exists");
                 }

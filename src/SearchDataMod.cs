@@ -294,8 +294,8 @@ namespace lorvimex
                 if (!m_dsData.Relations.Contains(relationName1))
                 {
                     // Adding the relation also adds a unique constraint on ID in the request list
-                    // by default, so each REQUEST_ID in the results must match an existing
-                    // request.
+                    // and a foreign key on REQUEST_ID by default, so each REQUEST_ID in the results
+                    // must match an existing request.
                     DataRelation relation = new DataRelation(relationName1,
                         m_dsData.Tables["SearchRequestList"].Columns["ID"],
                         m_dsData.Tables["CompPersListSrcRes"].Columns["REQUEST_ID"]);
