@@ -303,6 +303,14 @@ namespace lorvimex {
             }
         }
 
+        private void dgViewMaster_RowLeave(object sender, DataGridViewCellEventArgs e) {
+
+            // Under Mono a detail grid keeps its current row when the request changes, past the end
+            // of a shorter result list, so both result lists go back to their first row first.
+            m_dm.m_detailsBsData1.Position = 0;
+            m_dm.m_detailsBsData2.Position = 0;
+        }
+
         private void dgViewDetails_CellToolTipTextNeeded(object sender, DataGridViewCellToolTipTextNeededEventArgs e) {
 
             // RowIndex is negative for the header row, which has no data cell. The tooltip shows
@@ -615,6 +623,7 @@ namespace lorvimex {
             dgViewMaster.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             dgViewMaster.Size = new System.Drawing.Size(1086, 167);
             dgViewMaster.TabIndex = 5;
+            dgViewMaster.RowLeave += new System.Windows.Forms.DataGridViewCellEventHandler(dgViewMaster_RowLeave);
             // 
             // colId
             // 

@@ -84,6 +84,33 @@ namespace lorvimex.Tests
         }
 
         [Fact]
+        public void SwitchToRequestWithFewerResults()
+        {
+            ConnectionMgr cm = Db.Connect();
+            string name = Db.NewUser(cm), word = "W" + Guid.NewGuid().ToString("N");
+            int uid = Db.Logon(cm, name);
+            BrowseTests.MakeMessage(cm, uid, "Co" + word, "about " + word, "");
+            BrowseTests.MakeMessage(cm, uid, "Co" + word + "B", "about " + word + "B", "");
+            MainForm main = BrowseTests.Start(name);
+            try
+            {
+                Form f = Open(main);
+                Search(f, word);
+                Search(f, word + "B");
+                DataGridView master = Ui.Get<DataGridView>(f, "dgViewMaster");
+                foreach (string grid in new[] { "dgViewDetails", "dgViewDetails2" })
+                {
+                    master.CurrentCell = master.Rows[0].Cells["colRequest"];
+                    DataGridView details = Ui.Get<DataGridView>(f, grid);
+                    details.CurrentCell = details.Rows[1].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                    master.CurrentCell = master.Rows[1].Cells["colRequest"];
+                    Assert.Single(BrowseTests.Rows(f, grid));
+                }
+            }
+            finally { main.Close(); }
+        }
+
+        [Fact]
         public void EmptyRequestNoAnswerAndSavedSize()
         {
             MainForm main = BrowseTests.Start(Db.NewUser(Db.Connect()));
