@@ -190,13 +190,7 @@ namespace lorvimex
 
                     //
                     // Disable MyObjects menu
-                    miEditAccount.Enabled = false;
-                    miChangePassword.Enabled = false;
-
-                    miCompPers.Enabled = false;
-                    miWorldMsgs.Enabled = false;
-                    miSearch.Enabled = false;
-                    miBrowseViews.Enabled = false;
+                    EnableMyObjectsMenu(false);
                 }
 
                 //
@@ -240,19 +234,25 @@ namespace lorvimex
 
                     //
                     // Enable MyObjects menu
-                    miEditAccount.Enabled = true;
-                    miChangePassword.Enabled = true;
-
-                    miCompPers.Enabled = true;
-                    miWorldMsgs.Enabled = true;
-                    miSearch.Enabled = true;
-                    miBrowseViews.Enabled = true;
+                    EnableMyObjectsMenu(true);
                 }
             }
             else
             {
                 MessageBox.Show("User is not logged in", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
+        }
+
+
+        private void EnableMyObjectsMenu(bool enabled)
+        {
+            miEditAccount.Enabled = enabled;
+            miChangePassword.Enabled = enabled;
+
+            miCompPers.Enabled = enabled;
+            miWorldMsgs.Enabled = enabled;
+            miSearch.Enabled = enabled;
+            miBrowseViews.Enabled = enabled;
         }
 
 
@@ -270,13 +270,7 @@ namespace lorvimex
 
                         //
                         // Disable MyObjects menu
-                        miEditAccount.Enabled = false;
-                        miChangePassword.Enabled = false;
-
-                        miCompPers.Enabled = false;
-                        miWorldMsgs.Enabled = false;
-                        miSearch.Enabled = false;
-                        miBrowseViews.Enabled = false;
+                        EnableMyObjectsMenu(false);
 
                         MessageBox.Show("User is logged out", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
